@@ -69,7 +69,7 @@ public class testCards : MonoBehaviour, IPointerClickHandler
         delaytime = Time.time + 8 * PlayerStats.jobSkillWorld;
         PlayerStats.star -= 60;
         if(PlayerStats.jobSkillWorld > 0){
-          try{GameObject.Find("scriptmanager").GetComponent<testScriptMini>().endTimeRecover(PlayerStats.jobSkillWorld * 5);}catch{}
+          try{GameObject.Find("scriptmanager").GetComponent<jobScriptManager>().endTimeRecover(PlayerStats.jobSkillWorld * 5);}catch{}
         }
         img.color = new Color(100f, 100f, 100f, 0.5f);
       }
@@ -96,7 +96,7 @@ public class testCards : MonoBehaviour, IPointerClickHandler
   {
     GameObject[] EnemyArray  = GameObject.FindGameObjectsWithTag("jobMinigameNpc");
     foreach(GameObject Enemy in EnemyArray){
-      try{Enemy.GetComponent<testItems>().hpReduceBase();}catch{}
+      try{Enemy.GetComponent<jobNpcs>().hpReduceBase();}catch{}
     }
   }
 
@@ -104,7 +104,7 @@ public class testCards : MonoBehaviour, IPointerClickHandler
   {
     GameObject[] EnemyArray  = GameObject.FindGameObjectsWithTag("jobMinigameNpc");
     foreach(GameObject Enemy in EnemyArray){
-      try{Enemy.GetComponent<testItems>().hpReduceSolar(values, hitCount);}catch{}
+      try{Enemy.GetComponent<jobNpcs>().hpReduceSolar(values, hitCount);}catch{}
     }
   }
 
@@ -112,7 +112,7 @@ public class testCards : MonoBehaviour, IPointerClickHandler
   {
     GameObject[] EnemyArray  = GameObject.FindGameObjectsWithTag("jobMinigameNpc");
     foreach(GameObject Enemy in EnemyArray){
-      try{Enemy.GetComponent<testItems>().hpReduceLuna(values, hitCount);}catch{}
+      try{Enemy.GetComponent<jobNpcs>().hpReduceLuna(values, hitCount);}catch{}
     }
   }
 
@@ -120,7 +120,7 @@ public class testCards : MonoBehaviour, IPointerClickHandler
   {
     GameObject[] EnemyArray  = GameObject.FindGameObjectsWithTag("jobMinigameNpc");
     foreach(GameObject Enemy in EnemyArray){
-      try{Enemy.GetComponent<testItems>().addCount(values);}catch{}
+      try{Enemy.GetComponent<jobNpcs>().addCount(values);}catch{}
     }
   }
 

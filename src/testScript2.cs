@@ -7,7 +7,7 @@ public class storyContent {
 	public string myContent = string.Empty;
     public string ImageA = string.Empty;
     public string ImageB = string.Empty;
-    public storyContent(int isA, string myContent, string ImageA, string ImageB){
+    public storyContent(int isA, string myContent, string ImageA = "", string ImageB = ""){
 		this.isA = isA;
 		this.myContent = myContent;
         this.ImageA = ImageA;
