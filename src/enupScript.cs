@@ -164,7 +164,7 @@ public class enupScript : MonoBehaviour
             }
 
 
-            if (item.needWashing == 0)
+            if (item.needWashing <= PlayerStats.nowDayPass)
             {
                 tty.text += "[可]\n";
             }
@@ -307,7 +307,7 @@ public class enupScript : MonoBehaviour
                     tty.text = string.Empty;
                 }
 
-                if (item.needWashing == 0)
+                if (item.needWashing <= PlayerStats.nowDayPass)
                 {
                     tty.text += "[可]\n";
                 }
@@ -471,7 +471,7 @@ public class enupScript : MonoBehaviour
                     tty.text = string.Empty;
                 }
 
-                if (item.needWashing == 0)
+                if (item.needWashing <= PlayerStats.nowDayPass)
                 {
                     tty.text += "[可]\n";
                 }
