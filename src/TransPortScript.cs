@@ -58,8 +58,8 @@ public class TransPortScript : MonoBehaviour
         try {
             GameObject.Find("selectAudio").GetComponent<AudioSource>().Play();
         } catch {}
-        // Chino's requirement applies only in home 4; zeroing it here also zeroes its deduction.
-        if(parameters.home != 4) {
+        // Home 4 is Chino's own route, where her requirement has no meaning; it is zeroed there.
+        if(parameters.home == 4) {
             needChino = 0;
         }
         // Unlike toJobs, this does not check for a pending transition, so a second click during

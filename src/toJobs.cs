@@ -76,9 +76,8 @@ public class toJobs : MonoBehaviour
         try {
             GameObject.Find("selectAudio").GetComponent<AudioSource>().Play();
         } catch {}
-        if(parameters.home != 4) {
-            // Chino's requirement is ignored outside home 4. Zeroing it here also keeps the later
-            // Tmp deduction at zero.
+        if(parameters.home == 4) {
+            // Home 4 is Chino's own route, where her requirement has no meaning.
             needChino = 0;
         }
         if(changeDelay != 0) {
