@@ -10,6 +10,8 @@ using UnityEngine.UI;
 /// </summary>
 public abstract class World : IDisposable
 {
+    // A new game keeps the furniture, so each test starts from the first set.
+    static readonly List<furnitureItems> startFurniture = memo.furnitureSet.ConvertAll(Copy);
     protected readonly Camera camera;
     protected readonly string saveFolder = Path.Combine(Path.GetTempPath(), "gametest-" + Guid.NewGuid().ToString("N"));
 
@@ -21,9 +23,15 @@ public abstract class World : IDisposable
         parameters.home = home;
         parameters.isClear = false;
         PlayerStats.resetAllParameters();
+        memo.furnitureSet = startFurniture.ConvertAll(Copy);
         camera = Make<Camera>("Main Camera");
         camera.tag = "MainCamera";
         camera.transform.position = new Vector3(0, 0, -10);
+    }
+
+    static furnitureItems Copy(furnitureItems f)
+    {
+        return new furnitureItems { objectname = f.objectname, Enchantment = f.Enchantment, Remodeling = f.Remodeling };
     }
 
     public void Dispose()
