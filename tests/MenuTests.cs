@@ -5,17 +5,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class MenuTests : World, IDisposable
+public class MenuTests : World
 {
-    // New-game state keeps the furniture list, so each test's own list is put back after it.
-    readonly List<furnitureItems> furnitureBefore = memo.furnitureSet;
-
-    void IDisposable.Dispose()
-    {
-        memo.furnitureSet = furnitureBefore;
-        Dispose();
-    }
-
     // An item button prefab as the menus clone it: its marker script, a Button, an Image, a label
     // (child 0) and the selection mark (child 1).
     static GameObject ButtonPrefab(Type marker)

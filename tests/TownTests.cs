@@ -6,11 +6,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class TownTests : World, IDisposable
+public class TownTests : World
 {
-    // memo.furnitureSet is not part of a new game's reset: tests give their own and the start's comes back.
-    readonly List<furnitureItems> furniture = memo.furnitureSet;
-    void IDisposable.Dispose() { memo.furnitureSet = furniture; Dispose(); }
 
     static string Scene() { return SceneManager.GetActiveScene().name; }
 
