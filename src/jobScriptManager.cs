@@ -100,17 +100,17 @@ public class jobScriptManager : MonoBehaviour
                 int moneySet = 0;
                 int expSet = 0;
                 // Gold is a tenth of the points and Exp equals the points; each threshold above
-                // 2000 and 6000 adds the valueIn5/valueIn4 bonus. With 6500 points that is 650
-                // plus two bonuses.
+                // 2000 and 6000 adds the valueIn4 gold and valueIn5 exp bonus. With 6500 points
+                // that is 650 plus two bonuses.
                 moneySet = PlayerStats.gamePoints / 10;
                 expSet = PlayerStats.gamePoints;
                 if (PlayerStats.gamePoints > 2000) {
-                    moneySet += PlayerStats.valueIn5;
-                    expSet += PlayerStats.valueIn4;
+                    moneySet += PlayerStats.valueIn4;
+                    expSet += PlayerStats.valueIn5;
                 }
                 if (PlayerStats.gamePoints > 6000) {
-                    moneySet += PlayerStats.valueIn5;
-                    expSet += PlayerStats.valueIn4;
+                    moneySet += PlayerStats.valueIn4;
+                    expSet += PlayerStats.valueIn5;
                 }
                 finishPlane.SetActive(true);
                 if (PlayerStats.gamePoints > 6000) {

@@ -278,11 +278,9 @@ public class newjobManager : MonoBehaviour
                 resultEXP += PlayerStats.valueIn5;
             }
 
-            // resultEXP is overwritten here, so the rank bonus added above has no effect on exp;
-            // gold keeps its rank bonus. For 1200 pt and 4 customers: gold bonus + 400 + 400, exp
-            // 600 + 400.
+            // For 1200 pt and 4 customers: gold bonus + 400 + 400, exp bonus + 600 + 400.
             resultGold += (jobPoints / 3)+ (hitoNum*100);
-            resultEXP = (jobPoints / 2) + (hitoNum * 100);
+            resultEXP += (jobPoints / 2) + (hitoNum * 100);
             PlayerStats.Golds += resultGold;
             PlayerStats.Exps+= resultEXP;
             // Quest progress grows by a tenth of the gold earned and is capped at 1000.
