@@ -30,7 +30,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { if (obj != null) Host.pendingDestroy.Add(obj); }
 
-        public static T Instantiate<T>(T original) where T : Object { return Host.Clone(original, null, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return Host.Clone(original, parent, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
@@ -47,7 +46,6 @@ namespace UnityEngine
         internal int scene;
         internal readonly List<Component> components = new List<Component>();
 
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
