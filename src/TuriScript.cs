@@ -158,20 +158,18 @@ public class TuriScript : MonoBehaviour {
             // is pulled left at speed 10.
             if (shootBox.transform.position.x < 0) {
                 if (parameters.home == 1) {
-                    // The shown text includes the home doubling but not the fortune bonus applied
-                    // after it, so the awarded Exp and Gold can be five times what is displayed.
                     Kizuna *= 2;
                      Exp *= 2;
                     Gold *= 2;
                 }
 
-                tty.text = "SkillPoint +" + Kizuna + "\nExp +" + Exp + "\nGold +" + Gold;
                  
 
                 if (PlayerStats.dayFortune == 5) {
                     Exp *= 5;
                     Gold *= 5;
                 }
+                tty.text = "SkillPoint +" + Kizuna + "\nExp +" + Exp + "\nGold +" + Gold;
                 try {
                     GameObject.Find("miniAudio").GetComponent<AudioSource>().Play();
                 } catch {
