@@ -258,45 +258,31 @@ public static class PlayerStats
     {
         if (parameters.home == 4)
         {
-            if (QuestWitch < parameterD.QuestWitch.Length - 1 && WitchQuestLevel >= 1000)
-            {
-                valueIn2 = 60 + QuestWitch;
-                QuestWitch++;
-                WitchQuestLevel = 0;
-                return "newTheater";
-            }
-            return "room1Scene";
+            return finishStage(ref QuestWitch, ref WitchQuestLevel, parameterD.QuestWitch.Length, 60) ? "newTheater" : "room1Scene";
         }
-
-        if (QuestChino < parameterD.QuestChino.Length - 1 && ChinoQuestLevel >= 1000)
+        if (finishStage(ref QuestChino, ref ChinoQuestLevel, parameterD.QuestChino.Length, 10)
+            || finishStage(ref QuestChiya, ref ChiyaQuestLevel, parameterD.QuestChiya.Length, 30)
+            || finishStage(ref QuestSyaro, ref SyaroQuestLevel, parameterD.QuestSyaro.Length, 40)
+            || finishStage(ref QuestLisa, ref LisaQuestLevel, parameterD.QuestLisa.Length, 50))
         {
-            valueIn2 = 10 + QuestChino;
-            QuestChino++;
-            ChinoQuestLevel = 0;
-            return "newTheater";
-        }
-        if (QuestChiya < parameterD.QuestChiya.Length - 1 && ChiyaQuestLevel >= 1000)
-        {
-            valueIn2 = 30 + QuestChiya;
-            QuestChiya++;
-            ChiyaQuestLevel = 0;
-            return "newTheater";
-        }
-        if (QuestSyaro < parameterD.QuestSyaro.Length - 1 && SyaroQuestLevel >= 1000)
-        {
-            valueIn2 = 40 + QuestSyaro;
-            QuestSyaro++;
-            SyaroQuestLevel = 0;
-            return "newTheater";
-        }
-        if (QuestLisa < parameterD.QuestLisa.Length - 1 && LisaQuestLevel >= 1000)
-        {
-            valueIn2 = 50 + QuestLisa;
-            QuestLisa++;
-            LisaQuestLevel = 0;
             return "newTheater";
         }
         return "room1Scene";
+    }
+
+    /// <summary>
+    /// Moves a quest on when a stage before its last is done, and sets the scene that plays it.
+    /// </summary>
+    static bool finishStage(ref int quest, ref int level, int stages, int firstScene)
+    {
+        if (quest >= stages - 1 || level < 1000)
+        {
+            return false;
+        }
+        valueIn2 = firstScene + quest;
+        quest++;
+        level = 0;
+        return true;
     }
 
     /// <summary>
@@ -443,10 +429,12 @@ public static class PlayerStats
     /// Writes heavengarden.sav: every field of this class (mapName becomes nowMapName),
     /// parameters.home and isClear, memo.wardrobe and memo.furnitureSet.
     /// </summary>
+    // memo's item classes keep their state in public fields.
+    static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
+
     public static void saveGame(string mapName)
     {
         nowMapName = mapName;
-        JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
         JsonObject data = new JsonObject();
         // Every public static field here is game state, saved under its own name.
         foreach (FieldInfo field in typeof(PlayerStats).GetFields(BindingFlags.Public | BindingFlags.Static))
@@ -478,7 +466,6 @@ public static class PlayerStats
     {
         try
         {
-            JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
             JsonObject data = JsonNode.Parse(File.ReadAllText(Path.Combine(Application.persistentDataPath, "heavengarden.sav"))).AsObject();
 
             // Everything is read before anything is set, so a broken file leaves the game as it was.
