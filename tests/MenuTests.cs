@@ -277,7 +277,7 @@ public class MenuTests : World
         skirt.sitamomo = "sm";
         ShopAct bread = Make<ShopAct>("bread", typeof(Animator));
         bread.shopId = 1;
-        GameObject canvas = Obj("Canvas", typeof(MyUIHoverListener));
+        GameObject canvas = Canvas();
         GameObject panel = Child(canvas, "PanelShopNormal");
         panel.SetActive(false);
         shopOpen door = Make<shopOpen>("shop");
@@ -311,7 +311,7 @@ public class MenuTests : World
         ShopClothItem empty = ShopEntry(100);
         ShopAct bread = Make<ShopAct>("bread", typeof(Animator));
         bread.shopId = 1;
-        GameObject canvas = Obj("Canvas", typeof(MyUIHoverListener));
+        GameObject canvas = Canvas();
         GameObject mask = Child(canvas, "mask");
         shopOpen door = Make<shopOpen>("shop");
         door.shopPlane = Obj("PanelShopfur");

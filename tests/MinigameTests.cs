@@ -11,7 +11,7 @@ public class MinigameTests : World
     public void J19_a_camp_cookie_opens_the_cookie_game_whose_points_go_to_the_chosen_friend()
     {
         FloatTextPrefab();
-        Obj("Canvas", typeof(MyUIHoverListener));
+        Canvas();
         PlayerStats.valueIn = 2;
         GameObject[] shown = Cookies(out campPocky camp);
         Host.Frame();
@@ -23,7 +23,7 @@ public class MinigameTests : World
         Assert.False(shown[1].activeSelf);
 
         SceneManager.LoadScene("cafe");
-        Obj("Canvas", typeof(MyUIHoverListener));
+        Canvas();
         Obj("[Player]cocoa").transform.position = new Vector3(3, -2, 0);
         toPockyGame entry = Make<toPockyGame>("entry");
         entry.whoAmI = "Lisa";
@@ -63,7 +63,7 @@ public class MinigameTests : World
     [Fact]
     public void Cookies_are_not_taken_under_a_panel_or_with_one_in_hand_the_last_hides_the_pickup_and_no_cookie_no_game()
     {
-        GameObject panel = Child(Obj("Canvas", typeof(MyUIHoverListener)), "PanelNote");
+        GameObject panel = Child(Canvas(), "PanelNote");
         PlayerStats.valueIn = 2;
         Cookies(out campPocky camp);
         toPockyGame entry = Make<toPockyGame>("entry");

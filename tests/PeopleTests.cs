@@ -358,7 +358,6 @@ public class PeopleTests : World
 
     // ---- scene pieces ----
 
-    private static GameObject Canvas() { return Obj("Canvas", typeof(MyUIHoverListener)); }
 
     private static GameObject Asset(string name) { return Host.Prefab(null, Obj(name)); }
 

@@ -381,7 +381,7 @@ public class TheaterTests : World
 
     static GameObject UiCanvas()
     {
-        GameObject panel = Child(Obj("Canvas", typeof(MyUIHoverListener)), "PanelNote");
+        GameObject panel = Child(Canvas(), "PanelNote");
         panel.SetActive(false);
         return panel;
     }

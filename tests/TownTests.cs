@@ -13,13 +13,6 @@ public class TownTests : World
 
     static string SpriteOf(GameObject g) { return g.GetComponent<SpriteRenderer>().sprite?.name; }
 
-    static GameObject Canvas(params string[] panels)
-    {
-        GameObject canvas = Obj("Canvas", typeof(MyUIHoverListener));
-        foreach (string p in panels) Child(canvas, p).SetActive(false);
-        return canvas;
-    }
-
     static GameObject Mask() { GameObject m = Obj("mask"); m.SetActive(false); return m; }
 
     // The room scene's doll parts, decor and dolls, one object per public field, dolls hidden.

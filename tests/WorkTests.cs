@@ -256,7 +256,7 @@ public class WorkTests : World
 
     private static toJobs Portal(string toMapName)
     {
-        GameObject canvas = Obj("Canvas", typeof(MyUIHoverListener));
+        GameObject canvas = Canvas();
         toJobs p = Make<toJobs>("portal");
         p.toMapName = toMapName;
         p.mask = Child(canvas, "mask");

@@ -51,6 +51,14 @@ public abstract class World : IDisposable
 
     protected static GameObject Child(GameObject parent, string name, params Type[] components) { return Host.Make(name, parent.transform, components); }
 
+    /// <summary>The canvas whose MyUIHoverListener tells the scripts the UI covers the world, with the named panels hidden.</summary>
+    protected static GameObject Canvas(params string[] panels)
+    {
+        GameObject canvas = Obj("Canvas", typeof(MyUIHoverListener));
+        foreach (string p in panels) Child(canvas, p).SetActive(false);
+        return canvas;
+    }
+
     /// <summary>Registers the object/floatText prefab that the game's messages are cloned from.</summary>
     protected static void FloatTextPrefab()
     {
