@@ -85,7 +85,7 @@ public static class PlayerStats
     /// </summary>
     public static int myrandomNPC = -1;
 
-    // Values handed between scenes; valueIn2 is the theater scene number.
+    // Values handed between scenes; valueIn2 is the theater scene number, or the rush's customer level.
     public static int valueIn;
     public static int valueIn2;
     public static int valueIn3;

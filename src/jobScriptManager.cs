@@ -161,8 +161,9 @@ public class jobScriptManager : MonoBehaviour
                 if (CreateDelay > 2) {
                     CreateDelay = 0;
                     try {
-                        // Cases 0, 1, 2 and values above 5 all spawn prefA; valueIn sets how many
-                        // cases can be picked. An exception is swallowed and skips the spawn.
+                        // Cases 0, 1, 2 and values above 5 all spawn prefA; valueIn (the portal's
+                        // setKinds) sets how many cases can be picked, and valueIn2 (its setLevel)
+                        // the customers' level. An exception is swallowed and skips the spawn.
                         switch (new System.Random().Next(0, PlayerStats.valueIn)) {
                             case 0:
                                 GameObject objA = Instantiate(prefA, TypeChk.transform.position, new Quaternion(0, 0, 0, 0));

@@ -13,6 +13,9 @@ public class toJobs : MonoBehaviour
     public int setIchi = 3;
     public int setFixedGolds = 0;
     public int setFixedExp = 0;
+    // The customer rush's level and how many of its spawner's cases can be drawn (6: all of them).
+    public int setLevel = 1;
+    public int setKinds = 6;
     public string toMapName = "JobScene";
     public Vector3 nowichi;
 
@@ -129,6 +132,8 @@ public class toJobs : MonoBehaviour
             PlayerStats.valueIn3 = setIchi;
             PlayerStats.valueIn4 = setFixedGolds;
             PlayerStats.valueIn5 = setFixedExp;
+            PlayerStats.valueIn2 = setLevel;
+            PlayerStats.valueIn = setKinds;
             // Scene data and the timer are set together, so the delayed load always sees this
             // portal's values.
             changeDelay = Time.time + 2.0f;

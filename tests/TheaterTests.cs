@@ -315,9 +315,7 @@ public class TheaterTests : World
     static void NewScene(string name)
     {
         SceneManager.LoadScene(name);
-        Camera c = Make<Camera>("Main Camera");
-        c.tag = "MainCamera";
-        c.transform.position = new Vector3(0, 0, -10);
+        MainCamera();
     }
 
     static SpriteRenderer Look(theaterSctipt p) { return p.GetComponent<SpriteRenderer>(); }

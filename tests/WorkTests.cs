@@ -118,16 +118,14 @@ public class WorkTests : World
     [Fact]
     public void J25_customers_walk_in_a_card_spends_and_hits_and_the_round_pays_and_returns()
     {
-        PlayerStats.valueIn2 = 1;   // the customers' level (at 0 they have no HP)
-        PlayerStats.valueIn3 = 2;
-        PlayerStats.nowMapName = "MapScene";
         PlayerStats.sora = PlayerStats.star = PlayerStats.luna = 10;
-        jobScriptManager m = Rush();
+        jobScriptManager m = Rush(p => p.setIchi = 2);
         jobScript card = Make<jobScript>("card0", typeof(Image));
         card.img = card.GetComponent<Image>();
         Host.Run(3.5f);
         Assert.True(m.Pururu.activeSelf);
         jobNpcs c = Assert.Single(Host.All<jobNpcs>());
+        Assert.Equal(1, c.Level);
         float x = c.transform.position.x;
         Host.Click(card.gameObject);
         Host.Frame();
@@ -137,14 +135,13 @@ public class WorkTests : World
         Host.Run(110);
         Assert.True(m.rankE.activeSelf);
         Assert.Equal((1, 10), (PlayerStats.Golds, PlayerStats.Exps));
-        Assert.Equal("MapScene", SceneManager.GetActiveScene().name);
+        Assert.Equal("testScene", SceneManager.GetActiveScene().name);
         Assert.Empty(Host.errors);
     }
 
     [Fact]
     public void J25_testCards_hit_the_jobNpcs_customers_and_recover_the_managers_time()
     {
-        PlayerStats.valueIn2 = 1;
         PlayerStats.star = 70;
         PlayerStats.jobSkillWorld = 1;
         jobScriptManager m = Rush();
@@ -167,7 +164,6 @@ public class WorkTests : World
     [Fact]
     public void J25_the_stop_card_locks_for_its_cooldown_and_halts_customers_once_the_count_is_full()
     {
-        PlayerStats.valueIn2 = 1;
         PlayerStats.sora = 45;
         PlayerStats.jobSkillCupSet = 5;
         Rush();
@@ -192,10 +188,7 @@ public class WorkTests : World
     [Fact]
     public void J25_the_rush_pays_the_gold_bonus_from_valueIn4_and_the_exp_bonus_from_valueIn5()
     {
-        PlayerStats.valueIn2 = 1;
-        PlayerStats.valueIn4 = 1000;
-        PlayerStats.valueIn5 = 70;
-        jobScriptManager m = Rush();
+        jobScriptManager m = Rush(p => { p.setFixedGolds = 1000; p.setFixedExp = 70; });
         Host.Frame();
         PlayerStats.gamePoints = 2500;   // earned in the round (Start has reset them)
         Host.Run(110);
@@ -302,8 +295,14 @@ public class WorkTests : World
         return n;
     }
 
-    private static jobScriptManager Rush()
+    /// <summary>The rush, entered as the game enters it: a tap on a default toJobs portal, set up as the scene sets it.</summary>
+    private static jobScriptManager Rush(Action<toJobs> setup = null)
     {
+        toJobs p = Portal("JobScene");
+        setup?.Invoke(p);
+        Host.Tap(p.gameObject);
+        Host.Run(2.1f);
+        MainCamera();
         jobScriptManager m = Make<jobScriptManager>("scriptmanager");
         m.chkPoint = Obj("chkPoint");
         m.chkPoint.transform.position = new Vector3(0, -6, 0);
@@ -317,7 +316,8 @@ public class WorkTests : World
         c.heartPref = Host.Prefab(null, Obj("heart"));
         c.prefChk = Child(c.gameObject, "prefChk");
         Wire(c, name => Child(c.gameObject, name, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>());
-        m.prefA = Host.Prefab(null, c.gameObject);
+        m.prefA = m.prefB = m.prefC = m.prefD = Host.Prefab(null, c.gameObject);
+        m.ChildChk = m.TypeChk;
         Wire(m, Hidden);
         Wire(m, n => Make<Text>(n));
         return m;

@@ -24,9 +24,16 @@ public abstract class World : IDisposable
         parameters.isClear = false;
         PlayerStats.resetAllParameters();
         memo.furnitureSet = startFurniture.ConvertAll(Copy);
-        camera = Make<Camera>("Main Camera");
-        camera.tag = "MainCamera";
-        camera.transform.position = new Vector3(0, 0, -10);
+        camera = MainCamera();
+    }
+
+    /// <summary>The scene's main camera, as each scene holds one.</summary>
+    protected static Camera MainCamera()
+    {
+        Camera c = Make<Camera>("Main Camera");
+        c.tag = "MainCamera";
+        c.transform.position = new Vector3(0, 0, -10);
+        return c;
     }
 
     static furnitureItems Copy(furnitureItems f)
