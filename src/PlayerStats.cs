@@ -252,13 +252,16 @@ public static class PlayerStats
     /// The scene to go to when coming home. A finished stage before a quest's last one moves the
     /// quest on and plays its scene once (Chino 10+n, Chiya 30+n, Syaro 40+n, Lisa 50+n, the witch
     /// 60+n); the last stages are played by finalScripts and the Heaven Garden. Home 4 follows the
-    /// witch's quests only, the other homes the four friends' only.
+    /// witch's quests only, the other homes the four friends' only. Moving the witch's quest onto
+    /// its last stage, which asks for the WakeUp skill, opens that skill (wakeUpOpen).
     /// </summary>
     public static string mapThreaterChk()
     {
         if (parameters.home == 4)
         {
-            return finishStage(ref QuestWitch, ref WitchQuestLevel, parameterD.QuestWitch.Length, 60) ? "newTheater" : "room1Scene";
+            bool played = finishStage(ref QuestWitch, ref WitchQuestLevel, parameterD.QuestWitch.Length, 60);
+            wakeUpOpen |= played && QuestWitch == parameterD.QuestWitch.Length - 1;
+            return played ? "newTheater" : "room1Scene";
         }
         if (finishStage(ref QuestChino, ref ChinoQuestLevel, parameterD.QuestChino.Length, 10)
             || finishStage(ref QuestChiya, ref ChiyaQuestLevel, parameterD.QuestChiya.Length, 30)

@@ -388,21 +388,44 @@ public class TownTests : World
     }
 
     [Fact]
-    public void Going_home_in_home_4_plays_the_witch_finished_stage_and_not_a_friend_one()
+    public void Going_home_in_home_4_plays_the_witch_finished_stage_and_not_a_friend_one_and_her_last_stage_opens_WakeUp()
     {
         parameters.home = 4;
+        PlayerStats.QuestWitch = 3;
         PlayerStats.WitchQuestLevel = 1000;
         PlayerStats.ChinoQuestLevel = 1000;
+        PlayerStats.kizuna = 120;
+        skillAct wakeUp = Skill(18);
         tomapc exit = Make<tomapc>("scriptmanager");
         exit.mask = Mask();
         Button b = ExitButton(exit.goHome);
         Host.Frame();
+        Host.Click(wakeUp.gameObject);
+        Assert.False(PlayerStats.IsWakeup);
         Host.Click(b.gameObject);
         Host.Run(2.1f);
         Assert.Equal("newTheater", Scene());
-        Assert.Equal(60, PlayerStats.valueIn2);
-        Assert.Equal(1, PlayerStats.QuestWitch);
+        Assert.Equal(63, PlayerStats.valueIn2);
+        Assert.Equal(4, PlayerStats.QuestWitch);
         Assert.Equal(0, PlayerStats.QuestChino);
+
+        Canvas();
+        wakeUp = Skill(18);
+        Host.Frame();
+        Assert.EndsWith("\n(0/1)\nNext:120", wakeUp.tty.text);
+        Host.Click(wakeUp.gameObject);
+        Assert.Equal((true, 0), (PlayerStats.IsWakeup, PlayerStats.kizuna));
+        mapButton garden = Place("Q11HeavenGardem", 0, 4);
+        Host.Frame();
+        Assert.True(garden != null);
+    }
+
+    static skillAct Skill(int id)
+    {
+        skillAct skill = Make<skillAct>("skill" + id);
+        skill.tty = Make<Text>("label");
+        skill.skillId = id;
+        return skill;
     }
 
     static playerComtrol Player()
