@@ -52,9 +52,11 @@ public class skillAct : MonoBehaviour,IPointerClickHandler
                 tty.text = (parameterD.SkillData[skillId]) + "\n(" + PlayerStats.lunaWise + "/10)\nNext:" + (parameterD.skillRequest10[PlayerStats.lunaWise]);
             }
         } else if (skillId == 3) {
-            // Skills 3 and 8 always show as locked, and skillSwitch has empty branches for them,
-            // so a click never spends points on them.
-            tty.text = (parameterD.SkillData[skillId]) + "\n(Locked)";
+            if (PlayerStats.fixedKizuna > 9) {
+                tty.text = (parameterD.SkillData[skillId]) + "\n(10/10)";
+            } else {
+                tty.text = (parameterD.SkillData[skillId]) + "\n(" + PlayerStats.fixedKizuna + "/10)\nNext:" + (parameterD.skillRequestKizuna[PlayerStats.fixedKizuna]);
+            }
         } else if (skillId == 4) {
             if (PlayerStats.heartWarm > 9) {
                 tty.text = (parameterD.SkillData[skillId]) + "\n(10/10)";
@@ -80,7 +82,11 @@ public class skillAct : MonoBehaviour,IPointerClickHandler
                 tty.text = (parameterD.SkillData[skillId]) + "\n(" + PlayerStats.BStar + "/10)\nNext:" + (parameterD.skillRequest10[PlayerStats.BStar]);
             }
         } else if (skillId == 8) {
-            tty.text = (parameterD.SkillData[skillId]) + "\n(Locked)";
+            if (PlayerStats.knowledgeofTown > 9) {
+                tty.text = (parameterD.SkillData[skillId]) + "\n(10/10)";
+            } else {
+                tty.text = (parameterD.SkillData[skillId]) + "\n(" + PlayerStats.knowledgeofTown + "/10)\nNext:" + (parameterD.skillRequest10[PlayerStats.knowledgeofTown]);
+            }
         } else if (skillId == 9) {
             // These skills have a cap of 9 and use skillRequest9, indexed 0 to 8.
             if (PlayerStats.knowledgePuzzle > 8) {
@@ -214,7 +220,9 @@ public class skillAct : MonoBehaviour,IPointerClickHandler
         }else if (skillId == 2 && PlayerStats.lunaWise < 10 && PlayerStats.kizuna >= (parameterD.skillRequest10[PlayerStats.lunaWise])) {
             PlayerStats.kizuna -= (parameterD.skillRequest10[PlayerStats.lunaWise]);
             PlayerStats.lunaWise ++;
-        }else if (skillId == 3) {
+        }else if (skillId == 3 && PlayerStats.fixedKizuna < 10 && PlayerStats.kizuna >= (parameterD.skillRequestKizuna[PlayerStats.fixedKizuna])) {
+            PlayerStats.kizuna -= (parameterD.skillRequestKizuna[PlayerStats.fixedKizuna]);
+            PlayerStats.fixedKizuna ++;
         }else if (skillId == 4 && PlayerStats.heartWarm < 10 && PlayerStats.kizuna >= (parameterD.skillRequest10[PlayerStats.heartWarm])) {
             PlayerStats.kizuna -= (parameterD.skillRequest10[PlayerStats.heartWarm]);
             PlayerStats.heartWarm ++;
@@ -227,7 +235,9 @@ public class skillAct : MonoBehaviour,IPointerClickHandler
         }else if (skillId == 7 && PlayerStats.BStar < 10 && PlayerStats.kizuna >= (parameterD.skillRequest10[PlayerStats.BStar])) {
             PlayerStats.kizuna -= (parameterD.skillRequest10[PlayerStats.BStar]);
             PlayerStats.BStar ++;
-        }else if (skillId == 8) {
+        }else if (skillId == 8 && PlayerStats.knowledgeofTown < 10 && PlayerStats.kizuna >= (parameterD.skillRequest10[PlayerStats.knowledgeofTown])) {
+            PlayerStats.kizuna -= (parameterD.skillRequest10[PlayerStats.knowledgeofTown]);
+            PlayerStats.knowledgeofTown ++;
         }else if (skillId == 9 && PlayerStats.knowledgePuzzle < 9 && PlayerStats.kizuna >= (parameterD.skillRequest9[PlayerStats.knowledgePuzzle])) {
             PlayerStats.kizuna -= (parameterD.skillRequest9[PlayerStats.knowledgePuzzle]);
             PlayerStats.knowledgePuzzle ++;

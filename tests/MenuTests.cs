@@ -144,9 +144,7 @@ public class MenuTests : World
     [Fact]
     public void J28_skill_label_shows_level_and_cost_and_a_click_buys_a_level_only_with_enough_points()
     {
-        skillAct skill = Make<skillAct>("skill");
-        skill.tty = Make<Text>("label");
-        skill.skillId = 0;
+        skillAct skill = Skill(0);
         PlayerStats.soraWise = 2;
         PlayerStats.kizuna = 9;
         Host.Frame();
@@ -157,6 +155,26 @@ public class MenuTests : World
         Host.Click(skill.gameObject);
         Assert.Equal((5, 3), (PlayerStats.kizuna, PlayerStats.soraWise));
         Assert.EndsWith("\n(3/10)\nNext:20", skill.tty.text);
+    }
+
+    [Fact]
+    public void Skills_3_and_8_raise_the_skill_point_maximum_and_the_town_knowledge_from_their_own_cost_tables()
+    {
+        skillAct kizuna = Skill(3), town = Skill(8);
+        PlayerStats.kizuna = Math.Min(parameterD.skillRequestKizuna[0], parameterD.skillRequest10[0]) - 1;
+        Host.Frame();
+        Assert.EndsWith("\n(0/10)\nNext:" + parameterD.skillRequestKizuna[0], kizuna.tty.text);
+        Host.Click(kizuna.gameObject);
+        Host.Click(town.gameObject);
+        Assert.Equal((0, 0), (PlayerStats.fixedKizuna, PlayerStats.knowledgeofTown));
+        PlayerStats.kizuna = 100;
+        Host.Click(kizuna.gameObject);
+        Assert.Equal((1, 110, 100 - parameterD.skillRequestKizuna[0]), (PlayerStats.fixedKizuna, PlayerStats.getFixedKizuna(), PlayerStats.kizuna));
+        Assert.EndsWith("\n(1/10)\nNext:" + parameterD.skillRequestKizuna[1], kizuna.tty.text);
+        PlayerStats.kizuna = parameterD.skillRequest10[0];
+        Host.Click(town.gameObject);
+        Assert.Equal((1, 0), (PlayerStats.knowledgeofTown, PlayerStats.kizuna));
+        Assert.EndsWith("\n(1/10)\nNext:" + parameterD.skillRequest10[1], town.tty.text);
     }
 
     static noteOpen Notebook()

@@ -420,14 +420,6 @@ public class TownTests : World
         Assert.True(garden != null);
     }
 
-    static skillAct Skill(int id)
-    {
-        skillAct skill = Make<skillAct>("skill" + id);
-        skill.tty = Make<Text>("label");
-        skill.skillId = id;
-        return skill;
-    }
-
     static playerComtrol Player()
     {
         playerComtrol p = Make<playerComtrol>("scriptmanager");

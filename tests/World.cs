@@ -66,6 +66,15 @@ public abstract class World : IDisposable
         return canvas;
     }
 
+    /// <summary>A skill icon of the skill screen, with its label.</summary>
+    protected static skillAct Skill(int id)
+    {
+        skillAct skill = Make<skillAct>("skill" + id);
+        skill.tty = Make<Text>("label");
+        skill.skillId = id;
+        return skill;
+    }
+
     /// <summary>Registers the object/floatText prefab that the game's messages are cloned from.</summary>
     protected static void FloatTextPrefab()
     {
