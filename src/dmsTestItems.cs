@@ -170,7 +170,8 @@ public class dmsTestItems : MonoBehaviour
         if (hps < 1 || mission != 0) return;
         try
         {
-            GameObject.Find("scriptmanager").GetComponent<newTestManager>().chkNPCIchi = null;
+            newTestManager manager = GameObject.Find("scriptmanager").GetComponent<newTestManager>();
+            if (manager.chkNPCIchi == this.gameObject) manager.chkNPCIchi = null;
         }
         catch { }
     }

@@ -204,9 +204,9 @@ public class heavenGardemTheater : MonoBehaviour {
             {
                 hanacA.setMyText(chinoHanasi[9]);
 
-                // Saves the offset so hanacA moves along with the camera while the player walks in
-                // step 18.
-                hanaCAMoving = Camera.main.transform.position - hanacA.transform.position;
+                // Saves the x offset so hanacA moves along with the camera while the player walks in
+                // step 18; its y and z stay where they are.
+                hanaCAMoving = hanacA.transform.position - Camera.main.transform.position;
                 hanaCAMoving.y = hanacA.transform.position.y;
                 hanaCAMoving.z = hanacA.transform.position.z;
 
@@ -216,7 +216,7 @@ public class heavenGardemTheater : MonoBehaviour {
             }
             else if (mission == 18)
             {
-                hanacA.transform.position = Camera.main.transform.position + hanaCAMoving;
+                hanacA.transform.position = new Vector3(Camera.main.transform.position.x + hanaCAMoving.x, hanaCAMoving.y, hanaCAMoving.z);
 
                 // Fade grows as the camera moves left past x -70 and is full at x -90; for example
                 // x -80 gives 0.5.

@@ -70,7 +70,7 @@ public class mainNPC : MonoBehaviour {
         bool heartClickAct = false;
         if (whoAmI == "Chino")
         {
-            if(PlayerStats.heart > 0)
+            if(PlayerStats.heart >= 30)
             {
                 // Combined with the 10 taken below, this character costs 30 hearts in total, as
                 // the message shows.
@@ -86,7 +86,7 @@ public class mainNPC : MonoBehaviour {
         }
         else if (whoAmI == "Chiya")
         {
-            if (PlayerStats.sora > 0)
+            if (PlayerStats.sora >= (slSpGain + charlvl) / 2 + (10-PlayerStats.communiSkill))
             {
                 // Point cost drops as communiSkill rises; with solar 20, level 5 and communiSkill
                 // 2 it is 25/2 + 8 = 20.
@@ -101,7 +101,7 @@ public class mainNPC : MonoBehaviour {
         }
         else if (whoAmI == "Lisa")
         {
-            if (PlayerStats.star > 0)
+            if (PlayerStats.star >= (sjSpGain + charlvl) / 2 + (10-PlayerStats.communiSkill))
             {
                 PlayerStats.setStar(-1 * ((sjSpGain + charlvl) / 2 + (10-PlayerStats.communiSkill)));
                 heartClickAct = true;
@@ -114,7 +114,7 @@ public class mainNPC : MonoBehaviour {
         }
         else if (whoAmI == "Syaro")
         {
-            if (PlayerStats.luna > 0)
+            if (PlayerStats.luna >= (nlSpGain + charlvl) / 2 + (10-PlayerStats.communiSkill))
             {
                 PlayerStats.setLuna(-1 * ((nlSpGain + charlvl) / 2 + (10-PlayerStats.communiSkill)));
                 heartClickAct = true;

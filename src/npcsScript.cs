@@ -266,7 +266,8 @@ public class npcsScript : MonoBehaviour
                     return;
                 }
 
-                // These quest bumps run even when SLS is negative and no reward follows.
+                // A spent passer-by (SLS below 0) moves no quest, as on the proximity path.
+                if (SLS < 0) return;
                 if (PlayerStats.QuestLisa == 0 && PlayerStats.LisaQuestLevel < 1000)
                 {
                     PlayerStats.LisaQuestLevel += 200;

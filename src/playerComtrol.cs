@@ -102,7 +102,7 @@ public class playerComtrol : MonoBehaviour {
             }
         }
         direction = mainStick.InputDirection;
-        if (direction.magnitude != 0)
+        if (direction.x != 0)
         {
             ar.SetInteger("actionSwitch", 1);
             float moveDirMe = direction.x * moveSpeed;

@@ -58,7 +58,7 @@ public class shisutoScript : MonoBehaviour
         GameObject scriptmanager = GameObject.Find("scriptmanager");
         try
         {
-            scriptmanager.GetComponent<tomapc>();
+            if (scriptmanager.GetComponent<tomapc>() == null) return;
         }
         catch
         {

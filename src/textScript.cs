@@ -37,11 +37,11 @@ public class textScript : MonoBehaviour {
         //msgbox alpa
         if (gameObject.GetComponent<Image>().color.a>alphaValues)
         {
-            alphaChange(gameObject.GetComponent<Image>().color.a-0.02f);
+            alphaChange(Mathf.Max(gameObject.GetComponent<Image>().color.a-0.02f, alphaValues));
         }
         else if (gameObject.GetComponent<Image>().color.a < alphaValues)
         {
-            alphaChange(gameObject.GetComponent<Image>().color.a + 0.02f);
+            alphaChange(Mathf.Min(gameObject.GetComponent<Image>().color.a + 0.02f, alphaValues));
         }
     }
 

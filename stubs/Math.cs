@@ -89,6 +89,8 @@ namespace UnityEngine
         public const float Rad2Deg = (float)(180 / Math.PI);
         public static float Abs(float f) { return Math.Abs(f); }
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
+        public static float Min(float a, float b) { return Math.Min(a, b); }
+        public static float Max(float a, float b) { return Math.Max(a, b); }
     }
 
     public static class Random

@@ -55,7 +55,7 @@ public class PeopleTests : World
     }
 
     [Fact]
-    public void Portals_needing_Chinos_affection_refuse_outside_home_4_and_pass_in_it()
+    public void Portals_needing_Chinos_affection_refuse_and_charge_outside_home_4_and_pass_free_in_it()
     {
         FloatTextPrefab();
         Canvas();
@@ -72,11 +72,16 @@ public class PeopleTests : World
         Assert.Equal(new[] { "好感度不足(チノ:5)", "好感度不足(チノ:5)" }, Messages());
         Assert.Equal(130, PlayerStats.heart);
         Assert.False(p.mask.activeSelf || j.mask.activeSelf);
+        PlayerStats.ChinoTmp = 7;
+        Host.Tap(j.gameObject);
+        Assert.True(j.mask.activeSelf);
+        Assert.Equal(2, PlayerStats.ChinoTmp);
 
         parameters.home = 4;
+        PlayerStats.heart = 130;
         Host.Tap(p.gameObject);
         Assert.True(p.mask.activeSelf);
-        Assert.Equal(0, PlayerStats.ChinoTmp);
+        Assert.Equal(2, PlayerStats.ChinoTmp);
     }
 
     [Fact]
@@ -222,7 +227,7 @@ public class PeopleTests : World
     }
 
     [Fact]
-    public void Talking_is_refused_with_an_empty_point_or_too_few_hearts_and_Chino_costs_30_hearts()
+    public void Talking_is_refused_with_too_few_points_or_hearts_and_Chino_costs_30_hearts()
     {
         FloatTextPrefab();
         Canvas();
@@ -231,13 +236,18 @@ public class PeopleTests : World
         syaro.SetActive(true);
         chino.SetActive(true);
         Host.Frame();
+        PlayerStats.luna = 1;
         Host.Tap(syaro);
+        Assert.Equal(1, PlayerStats.luna);
         PlayerStats.luna = 50;
         PlayerStats.heart = 9;
         Host.Tap(syaro);
+        PlayerStats.heart = 20;
+        Host.Tap(chino);
+        Assert.Equal(20, PlayerStats.heart);
         PlayerStats.heart = 130;
         Host.Tap(chino);
-        Assert.Equal(new[] { "月ポイント不足", "ハート不足", "H:30 -> Sp:8, R+1" }, Messages());
+        Assert.Equal(new[] { "月ポイント不足", "ハート不足", "ハート不足", "H:30 -> Sp:8, R+1" }, Messages());
         Assert.Equal(100, PlayerStats.heart);
         Assert.Equal(50, PlayerStats.luna);
         Assert.Equal(0, PlayerStats.SyaroTmp);
@@ -296,8 +306,12 @@ public class PeopleTests : World
         shisutoScript tag = Tag(3);
         Host.Frame();
         Host.Tap(tag.gameObject);
+        // A scene's scriptmanager without tomapc is not a place either.
+        GameObject manager = Obj("scriptmanager");
+        Host.Tap(tag.gameObject);
         Assert.Empty(Messages());
-        Make<tomapc>("scriptmanager").mask = Hidden("mask");
+        Assert.Equal(130, PlayerStats.heart);
+        manager.AddComponent<tomapc>().mask = Hidden("mask");
         PlayerStats.nowDayPass = 1;
         Host.Tap(tag.gameObject);
         PlayerStats.Achievement = 100;

@@ -159,8 +159,12 @@ public class TheaterTests : World
         Assert.False(g.controlPlane.activeSelf);
         Assert.Equal(Vector3.zero, stick.InputDirection);
         Assert.True(g.hanacB.gameObject.activeSelf);
+        g.hanacA.transform.position = new Vector3(-52, 3, 0);
         for (int i = 0; i < 8; i++) Press(g);
         Assert.True(g.controlPlane.activeSelf);
+        // Her box keeps its place beside the camera as it walks.
+        Walk(-80);
+        Assert.Equal(new Vector3(-77, 3, 0), g.hanacA.transform.position);
         int clothes = memo.wardrobe.Count;
         Walk(-95);
         Assert.Equal(1f, g.maskR3.color.a);
