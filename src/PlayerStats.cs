@@ -96,7 +96,7 @@ public static class PlayerStats
     public static string nowMapName = string.Empty;
 
     /// <summary>
-    /// Hidden tag ids: positive until found, negated when found. Plainest choice: ids 1 to 9.
+    /// Hidden tag ids 1 to 9: positive until found, negated when found.
     /// </summary>
     public static int[] PuzzleChk = new int[] { 1, 2, 3, 4, 5, 6, 7, 8, 9 };
 
@@ -125,12 +125,12 @@ public static class PlayerStats
         kizuna = Math.Clamp(kizuna + delta, 0, getFixedKizuna());
     }
 
-    // Plainest choice for every maximum: a base of 100, which is also the 100 hearts portals ask
-    // for; the rise per level is SkillData's.
+    // Every maximum has a base of 100, which is also the 100 hearts portals ask for; the rise per
+    // level is parameterD.SkillData's.
     public static int getMaxHeart()
     {
         int max = 100 + heartWarm * 30;
-        // Plainest choice for home 0's rise: one heartWarm level.
+        // Home 0 rises by one heartWarm level.
         if (parameters.home == 0) max += 30;
         return max;
     }
@@ -158,8 +158,8 @@ public static class PlayerStats
         return 100 + fixedKizuna * 10;
     }
 
-    // Plainest choice for the effects: a base of 10, +1 per level-up (+2 in the home that favours
-    // the point), + the Remodeling sum of the worn clothes with that point's enchantment.
+    // Each effect has a base of 10, +1 per level-up (+2 in the home that favours the point), + the
+    // Remodeling sum of the worn clothes with that point's enchantment.
     public static int getSolarEffect()
     {
         return 10 + BSora * 2 + getClothEnchantmentSum(1) + (getLevel() - 1) * (parameters.home == 2 ? 2 : 1);
@@ -207,7 +207,7 @@ public static class PlayerStats
     /// </summary>
     public static int achievementIsPassDay()
     {
-        // Plainest choice: 100 per day passed.
+        // 100 per day passed.
         return nowDayPass * 100;
     }
 
@@ -294,8 +294,7 @@ public static class PlayerStats
     /// </summary>
     public static void shopScript(int shopId)
     {
-        // Plainest choice for the table. Chiya's prices are multiples of 3, so 3000 G spent there
-        // fill the witch's stage exactly.
+        // Chiya's prices are multiples of 3, so 3000 G spent there fill the witch's stage exactly.
         int cost;
         switch (shopId)
         {
@@ -419,7 +418,7 @@ public static class PlayerStats
         nowMapName = string.Empty;
         PuzzleChk = new int[] { 1, 2, 3, 4, 5, 6, 7, 8, 9 };
 
-        // Plainest choice: the day starts with full hearts and no sun, moon or star.
+        // The day starts with full hearts and no sun, moon or star.
         sora = 0;
         luna = 0;
         star = 0;
@@ -428,13 +427,13 @@ public static class PlayerStats
         memo.resetWardrobe();
     }
 
+    // memo's item classes keep their state in public fields.
+    static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
+
     /// <summary>
     /// Writes heavengarden.sav: every field of this class (mapName becomes nowMapName),
     /// parameters.home and isClear, memo.wardrobe and memo.furnitureSet.
     /// </summary>
-    // memo's item classes keep their state in public fields.
-    static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
-
     public static void saveGame(string mapName)
     {
         nowMapName = mapName;
