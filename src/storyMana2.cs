@@ -48,7 +48,7 @@ public class storyMana2 : MonoBehaviour
         // delaytime of 0 means no exit is pending. nextStage sets it to a time two seconds ahead
         // once the last line has passed. It is cleared before any scene loads, so this block runs
         // only once per exit and does not call LoadScene again on later frames.
-        if(delaytime != 0.0f && delaytime < (float)Time.time)//回到选择场面
+        if(delaytime != 0.0f && delaytime < Time.time)//回到选择场面
         {
             delaytime = 0.0f;
             // The stored position is reset to the origin on every exit route, whatever scene comes
@@ -190,7 +190,7 @@ public class storyMana2 : MonoBehaviour
             // still shows, and side B is still updated.
             try
             {
-                sideA.setSprite(Resources.Load<Sprite>("image/pictures/" + story[0].ImageA + ""));
+                sideA.setSprite(Resources.Load<Sprite>("image/pictures/" + story[0].ImageA));
             }
             catch
             {
@@ -203,7 +203,7 @@ public class storyMana2 : MonoBehaviour
         {
             try
             {
-                sideB.setSprite(Resources.Load<Sprite>("image/pictures/" + story[0].ImageB + ""));
+                sideB.setSprite(Resources.Load<Sprite>("image/pictures/" + story[0].ImageB));
             }
             catch
             {

@@ -135,15 +135,15 @@ public class theaterSctipt : MonoBehaviour {
     //become white
     public void setWhite()
     {
-        Color gray = Color.white;
-        gray.a = gameObject.GetComponent<SpriteRenderer>().color.a;
-        gameObject.GetComponent<SpriteRenderer>().color = gray;
+        Color white = Color.white;
+        white.a = gameObject.GetComponent<SpriteRenderer>().color.a;
+        gameObject.GetComponent<SpriteRenderer>().color = white;
     }
 
     //layer order
     public void setOrder(int layerNumber)
     {
-        gameObject.gameObject.GetComponent<SpriteRenderer>().sortingOrder = layerNumber;
+        gameObject.GetComponent<SpriteRenderer>().sortingOrder = layerNumber;
     }
 
     //left-right shaking
