@@ -215,12 +215,12 @@ public class enupScript : MonoBehaviour
         }
 
         // Cost is 25 skill points, or 10 when home is 2.
-        int value = 25; //何をするにも25消費
-        if (parameters.home == 2) value = 10;
+        int cost = 25; //何をするにも25消費
+        if (parameters.home == 2) cost = 10;
         // Random.Range with ints excludes the upper bound, so clothes get 1 to 9 and furniture
         // gets 10 to 16.
-        int bonus = Random.Range(1, 10); //衣服エンチャント結果
-        int bonus2 = Random.Range(10, 17);//家具エンチャント結果
+        int clothBonus = Random.Range(1, 10); //衣服エンチャント結果
+        int furnitureBonus = Random.Range(10, 17);//家具エンチャント結果
 
         int counts;
 
@@ -230,14 +230,14 @@ public class enupScript : MonoBehaviour
             {
                 // Points are checked before the item changes, so a failed attempt leaves both the
                 // points and the item as they were.
-                if (PlayerStats.kizuna < value)
+                if (PlayerStats.kizuna < cost)
                 {
-                    floatMsgCreator("スキルポイントが\n不足しています(" + value + "必要)");
+                    floatMsgCreator("スキルポイントが\n不足しています(" + cost + "必要)");
                     return;
                 }
-                PlayerStats.kizuna -= value;
+                PlayerStats.kizuna -= cost;
 
-                item.Enchantment = bonus2;
+                item.Enchantment = furnitureBonus;
                 // A new enchantment resets the remodel level to 1, or to 2 when home is 0,
                 // dropping any earlier upgrades.
                 item.Remodeling = 1;
@@ -288,13 +288,13 @@ public class enupScript : MonoBehaviour
                     floatMsgCreator("このアイテムは\nエンチャントできません");
                     return;
                 }
-                if (PlayerStats.kizuna < value)
+                if (PlayerStats.kizuna < cost)
                 {
-                    floatMsgCreator("スキルポイントが\n不足しています(" + value + "必要)");
+                    floatMsgCreator("スキルポイントが\n不足しています(" + cost + "必要)");
                     return;
                 }
-                PlayerStats.kizuna -= value;
-                item.Enchantment = bonus;
+                PlayerStats.kizuna -= cost;
+                item.Enchantment = clothBonus;
                 item.Remodeling = 1;
                 if (parameters.home == 0) item.Remodeling = 2;
 

@@ -35,7 +35,7 @@ public class hScript : MonoBehaviour
 
 
     int position = 0;
-    float mytime;
+    float confirmTime;
     float changeTime = 0;
 
     private void Start()
@@ -56,9 +56,9 @@ public class hScript : MonoBehaviour
     {
         // Runs three seconds after confirming, which gives time for the save message; it maps home
         // to valueIn2, and unknown values fall back to 0.
-        if (mytime < Time.time && mytime != 0f)
+        if (confirmTime < Time.time && confirmTime != 0f)
         {
-            mytime = 0f;
+            confirmTime = 0f;
             switch (parameters.home)
             {
                 case 0:
@@ -103,7 +103,7 @@ public class hScript : MonoBehaviour
         parameters.home = position;
         PlayerStats.resetAllParameters();
         PlayerStats.saveGame("room1Scene");
-        mytime = Time.time + 3f;
+        confirmTime = Time.time + 3f;
         imageMask.SetActive(true);
     }
 
@@ -142,7 +142,7 @@ public class hScript : MonoBehaviour
     public void Lpoint()
     {
         // Paging is locked once a confirm is pending so the chosen home cannot change.
-        if (mytime != 0) return;
+        if (confirmTime != 0) return;
         GetComponent<AudioSource>().Play();
         // Pages wrap around: going left from 0 gives 4, and going right from 4 gives 0.
         int final = 4;
@@ -157,7 +157,7 @@ public class hScript : MonoBehaviour
 
     public void Rpoint()
     {
-        if (mytime != 0) return;
+        if (confirmTime != 0) return;
         GetComponent<AudioSource>().Play();
         int final = 4;
         position++;

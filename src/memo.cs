@@ -29,8 +29,8 @@ public static class memo
     /// </summary>
     public static void resetWardrobe()
     {
-        List<wardrobeItems> wardrobeItemss = new List<wardrobeItems>();
-        wardrobeItems _wardrobeItem = new wardrobeItems()
+        List<wardrobeItems> newWardrobe = new List<wardrobeItems>();
+        wardrobeItems item = new wardrobeItems()
         {
             type = 1,
             btntext = "上着",
@@ -42,8 +42,8 @@ public static class memo
             isWear = true,
             Enchantment = 0
         };
-        wardrobeItemss.Add(_wardrobeItem);
-        _wardrobeItem = new wardrobeItems()
+        newWardrobe.Add(item);
+        item = new wardrobeItems()
         {
             type = 2,
             btntext = "スカート",
@@ -54,8 +54,8 @@ public static class memo
             isWear = true,
             Enchantment = 0
         };
-        wardrobeItemss.Add(_wardrobeItem);
-        _wardrobeItem = new wardrobeItems()
+        newWardrobe.Add(item);
+        item = new wardrobeItems()
         {
             type = 3,
             btntext = "靴",
@@ -64,8 +64,8 @@ public static class memo
             isWear = true,
             Enchantment = 0
         };
-        wardrobeItemss.Add(_wardrobeItem);
-        wardrobe = wardrobeItemss;
+        newWardrobe.Add(item);
+        wardrobe = newWardrobe;
     }
 
     /// <summary>
@@ -75,7 +75,7 @@ public static class memo
     /// </summary>
     public static void ChinoChange()
     {
-        wardrobeItems _wardrobeItem = new wardrobeItems()
+        wardrobeItems item = new wardrobeItems()
         {
             type = 1,
             btntext = "上着",
@@ -87,8 +87,8 @@ public static class memo
             isWear = true,
             Enchantment = 0
         };
-        wardrobe[0] = _wardrobeItem;
-        _wardrobeItem = new wardrobeItems()
+        wardrobe[0] = item;
+        item = new wardrobeItems()
         {
             type = 2,
             btntext = "スカート",
@@ -99,9 +99,9 @@ public static class memo
             isWear = true,
             Enchantment = 0
         };
-        wardrobe[1] = _wardrobeItem;
+        wardrobe[1] = item;
         // These shoes are the same as the default outfit's.
-        _wardrobeItem = new wardrobeItems()
+        item = new wardrobeItems()
         {
             type = 3,
             btntext = "靴",
@@ -110,7 +110,7 @@ public static class memo
             isWear = true,
             Enchantment = 0
         };
-        wardrobe[2] = _wardrobeItem;
+        wardrobe[2] = item;
     }
 
     /// <summary>
@@ -123,7 +123,7 @@ public static class memo
         cloth = -1;
         skirt = -1;
         shoes = -1;
-        List<wardrobeItems> wardrobeItemss = new List<wardrobeItems>()
+        wardrobe = new List<wardrobeItems>()
         {
             new wardrobeItems()
             {
@@ -158,10 +158,9 @@ public static class memo
                 Enchantment = 0
             }
         };
-        wardrobe = wardrobeItemss;
         // Fields not set here keep the constructor defaults, such as isset false and position 0,
         // 0.
-        List<furnitureItems> furnitureItemss = new List<furnitureItems>()
+        furnitureSet = new List<furnitureItems>()
         {
             new furnitureItems()
             {
@@ -176,7 +175,6 @@ public static class memo
                 Remodeling = 1
             }
         };
-        furnitureSet = furnitureItemss;
     }
 }
 

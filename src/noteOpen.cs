@@ -48,8 +48,7 @@ public class noteOpen : MonoBehaviour {
     {
         try
         {
-            var audio = GameObject.Find("selectAudio").GetComponent<AudioSource>();
-            audio.Play();
+            GameObject.Find("selectAudio").GetComponent<AudioSource>().Play();
         }
         catch
         {
