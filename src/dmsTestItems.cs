@@ -12,7 +12,7 @@ public class dmsTestItems : MonoBehaviour
     public SpriteRenderer topicIMG;
     
     int testType;//0=横：ルナ(r0^-2),1=縦：ルナ,2=リボ：スター,3=ロア：ソーラー,4=月2:ルナ
-    int SpcialTopic;//トピック全員は当たる案件
+    int SpecialTopic;//トピック全員は当たる案件
 
     int mission;
     private int hps = 100;
@@ -21,7 +21,7 @@ public class dmsTestItems : MonoBehaviour
     {
         // 0-1 show the luna sprite and 2 the star sprite. 3 and 4 keep the prefab's own sprite.
         testType = UnityEngine.Random.Range(0, 5);
-        SpcialTopic = UnityEngine.Random.Range(0, 10);
+        SpecialTopic = UnityEngine.Random.Range(0, 10);
 
         switch (testType)
         {
@@ -36,19 +36,19 @@ public class dmsTestItems : MonoBehaviour
         // Star targets never show a topic, so topic cards cannot finish them early.
         if (testType == 2)
         {
-            SpcialTopic = 0;
+            SpecialTopic = 0;
         }
 
         // Only 1-3 show an icon, so values 4-9 of Range(0,10) leave the target with no topic.
-        if (SpcialTopic == 1)
+        if (SpecialTopic == 1)
         {
             topicIMG.sprite = Resources.Load<Sprite>("image/icons/ヘブゴデタロット21");
         }
-        else if (SpcialTopic == 2)
+        else if (SpecialTopic == 2)
         {
             topicIMG.sprite = Resources.Load<Sprite>("image/icons/ヘブゴデタロット01");
         }
-        else if (SpcialTopic == 3)
+        else if (SpecialTopic == 3)
         {
             topicIMG.sprite = Resources.Load<Sprite>("image/icons/ヘブゴデタロット05");
         }
@@ -146,7 +146,7 @@ public class dmsTestItems : MonoBehaviour
     public void lookAtTopic(int values)
     {
         if (hps < 1 || mission != 0) return;
-        if (values == SpcialTopic)
+        if (values == SpecialTopic)
         {
             hps = 1;
         }

@@ -34,10 +34,9 @@ public class jobNpcs : MonoBehaviour
     {
         resetLevel(Level);
         try {
-            string[] tmpChk = new string[] { "NPC髪", "NPC髪2", "NPC髪3", "NPC髪4", "NPC髪5", "NPC髪6", "NPC髪7" };
-            int n = UnityEngine.Random.Range(0, tmpChk.Length);
-            Sprite tmp = Resources.Load<Sprite>("image/npcs/" + tmpChk[n]);
-            frontkami.sprite = tmp;
+            string[] hairs = new string[] { "NPC髪", "NPC髪2", "NPC髪3", "NPC髪4", "NPC髪5", "NPC髪6", "NPC髪7" };
+            int n = UnityEngine.Random.Range(0, hairs.Length);
+            frontkami.sprite = Resources.Load<Sprite>("image/npcs/" + hairs[n]);
             if (n > 1) {
                 backKami.gameObject.SetActive(false);
             }

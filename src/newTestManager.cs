@@ -69,19 +69,19 @@ public class newTestManager : MonoBehaviour
             if (vjStick.InputDirection.magnitude > 0f)
             {
 
-                Vector3 b = vjStick.InputDirection * 0.1f;
+                Vector3 move = vjStick.InputDirection * 0.1f;
                 // Holds the hand within x -4..4 and y -5..20 by dropping only the motion that goes
                 // outward.
-                if (hand.transform.position.x > 4 && b.x > 0) b.x = 0;
-                if (hand.transform.position.x < -4 && b.x < 0) b.x = 0;
-                if (hand.transform.position.y > 20 && b.y > 0) b.y = 0;
-                if (hand.transform.position.y < -5 && b.y < 0) b.y = 0;
-                hand.transform.position += b;
+                if (hand.transform.position.x > 4 && move.x > 0) move.x = 0;
+                if (hand.transform.position.x < -4 && move.x < 0) move.x = 0;
+                if (hand.transform.position.y > 20 && move.y > 0) move.y = 0;
+                if (hand.transform.position.y < -5 && move.y < 0) move.y = 0;
+                hand.transform.position += move;
                 // Above y 1 the camera follows the hand vertically. Below it, the camera snaps
                 // back to the start view.
                 if (hand.transform.position.y > 1f)
                 {
-                    Camera.main.transform.position += new Vector3(0, b.y, 0);
+                    Camera.main.transform.position += new Vector3(0, move.y, 0);
                 }
                 else
                 {
@@ -175,8 +175,7 @@ public class newTestManager : MonoBehaviour
         {
             // Leaving the test resets the map return position to the origin.
             PlayerStats.backIchi = new Vector3(0f, 0f, 0f);
-            string loadScene = PlayerStats.mapThreaterChk();
-            SceneManager.LoadScene(loadScene);
+            SceneManager.LoadScene(PlayerStats.mapThreaterChk());
         }
     }
     public void Dasu()
@@ -195,10 +194,10 @@ public class newTestManager : MonoBehaviour
     }
     void lookAtMyObj(GameObject mainObj,GameObject tagObj)
     {
-        Vector3 b = mainObj.transform.position - tagObj.transform.position;
+        Vector3 direction = mainObj.transform.position - tagObj.transform.position;
         // Turns mainObj's +x axis away from tagObj, using the angle of the vector from target to
         // object.
-        float rotation = Mathf.Atan2(b.y, b.x) * Mathf.Rad2Deg;
+        float rotation = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
         mainObj.transform.rotation = Quaternion.AngleAxis(rotation, Vector3.forward);
     }
      
@@ -218,10 +217,10 @@ public class newTestManager : MonoBehaviour
             return;
         }
 
-        dmsTestItems OtherNpc = null;
+        dmsTestItems targetNpc = null;
         try
         {
-            OtherNpc = chkNPCIchi.GetComponent<dmsTestItems>();
+            targetNpc = chkNPCIchi.GetComponent<dmsTestItems>();
         }
         catch
         {
@@ -230,9 +229,9 @@ public class newTestManager : MonoBehaviour
         if(card00.isClick)
         {
             card00.isClick = false;
-            if (OtherNpc != null && OtherNpc.getmission() == 0)
+            if (targetNpc != null && targetNpc.getmission() == 0)
             {
-                OtherNpc.hpDown(35);   
+                targetNpc.hpDown(35);   
                     //黄蝋
                     if (PlayerStats.luna < 10)//黄蝋マイナスは駄目
                     {
@@ -268,14 +267,14 @@ public class newTestManager : MonoBehaviour
         {
             card19.isClick = false;
 
-            if(OtherNpc != null && OtherNpc.getmission() == 0)
+            if(targetNpc != null && targetNpc.getmission() == 0)
             {
                 // The card is used up even without 10 sora, but then it deals no damage.
                 if (PlayerStats.sora >= 10)
                 {
                     PlayerStats.sora -= 10;
                     // Star adds half its effect to Solar and Luna hits, with integer division.
-                    OtherNpc.hpDownSolar(PlayerStats.getSolarEffect() * 2 + PlayerStats.getStarEffect() / 2);
+                    targetNpc.hpDownSolar(PlayerStats.getSolarEffect() * 2 + PlayerStats.getStarEffect() / 2);
                 }
                 card19.numbers--;
             }
@@ -286,12 +285,12 @@ public class newTestManager : MonoBehaviour
         {
             card18.isClick = false;
 
-            if (OtherNpc != null && OtherNpc.getmission() == 0)
+            if (targetNpc != null && targetNpc.getmission() == 0)
             {
                 if (PlayerStats.luna >= 10 )
                 {
                     PlayerStats.luna -= 10;
-                    OtherNpc.hpDownLuna(PlayerStats.getLunaEffect() + PlayerStats.getStarEffect() / 2);
+                    targetNpc.hpDownLuna(PlayerStats.getLunaEffect() + PlayerStats.getStarEffect() / 2);
                 }
                 card18.numbers--;
             }
@@ -301,10 +300,10 @@ public class newTestManager : MonoBehaviour
         {
             card17.isClick = false;
 
-            if (OtherNpc != null && OtherNpc.getmission() == 0)
+            if (targetNpc != null && targetNpc.getmission() == 0)
             {
                 // Damage equals the current star count, taken before the -10 cost.
-                OtherNpc.hpDownStar(PlayerStats.star);
+                targetNpc.hpDownStar(PlayerStats.star);
                 PlayerStats.setStar(-10);
                 card17.numbers--;
             }
@@ -314,20 +313,20 @@ public class newTestManager : MonoBehaviour
         {
             card21.isClick = false;
 
-            if (OtherNpc != null && OtherNpc.getmission() == 0)
+            if (targetNpc != null && targetNpc.getmission() == 0)
             {
                 card21.numbers--;
-                OtherNpc.lookAtTopic(1);
+                targetNpc.lookAtTopic(1);
             }
         }
         //カップ
         if (card01.isClick)
         {
             card01.isClick = false;
-            if (OtherNpc != null && OtherNpc.getmission() == 0)
+            if (targetNpc != null && targetNpc.getmission() == 0)
             {
                 card01.numbers--;
-                OtherNpc.lookAtTopic(2);
+                targetNpc.lookAtTopic(2);
             }
         }
         //カフェ
@@ -335,10 +334,10 @@ public class newTestManager : MonoBehaviour
         {
             card05.isClick = false;
 
-            if (OtherNpc != null && OtherNpc.getmission() == 0)
+            if (targetNpc != null && targetNpc.getmission() == 0)
             {
                 card05.numbers--;
-                OtherNpc.lookAtTopic(3);
+                targetNpc.lookAtTopic(3);
             }
 
         }

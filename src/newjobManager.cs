@@ -190,19 +190,19 @@ public class newjobManager : MonoBehaviour
                 setCake();
             }
 
-            newjobNPCScript NPCx = chkNPCIchi();
-            if (NPCx != null)
+            newjobNPCScript nearNPC = chkNPCIchi();
+            if (nearNPC != null)
             {
                 // An NPC in mission 1 is waiting to be served; handing over the cake moves it to
                 // 2.
-                if (NPCx.getmission() == 1)
+                if (nearNPC.getmission() == 1)
                 {
                     if (isCake == true)
                     {
                         //さーびすさーびす
                         try { GameObject.Find("selectAudio").GetComponent<AudioSource>().Play(); } catch { }
                         setCakeDown();
-                        NPCx.setmission(2);
+                        nearNPC.setmission(2);
                     }
                 }
             }
@@ -308,9 +308,7 @@ public class newjobManager : MonoBehaviour
         {
             // The map position resets to the origin before returning.
             PlayerStats.backIchi = new Vector3(0, 0, 0);
-            string mapName = PlayerStats.mapThreaterChk();
-
-            SceneManager.LoadScene(mapName);
+            SceneManager.LoadScene(PlayerStats.mapThreaterChk());
         }
 
         // Runs every frame in every mission, but each card only acts while an NPC in mission 3 is
@@ -320,14 +318,14 @@ public class newjobManager : MonoBehaviour
 
     private void CardsAction()
     {
-        newjobNPCScript NPCz = chkNPCIchi();
+        newjobNPCScript nearNPC = chkNPCIchi();
 
         if (card00.isClick)
         {
             card00.isClick = false;
-            if (NPCz != null && NPCz.getmission() == 3)
+            if (nearNPC != null && nearNPC.getmission() == 3)
             {
-                NPCz.setHpDown(35);
+                nearNPC.setHpDown(35);
 
                 // Each stat drops by 10 with a floor of 0, so card00 always deals its fixed 35.
                 if (PlayerStats.luna < 10) { PlayerStats.luna = 0; } else { PlayerStats.luna -= 10; }
@@ -341,14 +339,14 @@ public class newjobManager : MonoBehaviour
         if (card19.isClick)
         {
             card19.isClick = false;
-            if (NPCz != null && NPCz.getmission() == 3)
+            if (nearNPC != null && nearNPC.getmission() == 3)
             {
                 // Without 10 solar the card is still used up but does no damage; card18 works the
                 // same with luna.
                 if (PlayerStats.sora >= 10)
                 {
                     PlayerStats.sora -= 10;
-                    NPCz.setHpDown(PlayerStats.getSolarEffect()*2+ PlayerStats.getStarEffect()/2);
+                    nearNPC.setHpDown(PlayerStats.getSolarEffect()*2+ PlayerStats.getStarEffect()/2);
                 }
 
                 card19.numbers--;
@@ -358,12 +356,12 @@ public class newjobManager : MonoBehaviour
         if (card18.isClick)
         {
             card18.isClick = false;
-            if (NPCz != null && NPCz.getmission() == 3)
+            if (nearNPC != null && nearNPC.getmission() == 3)
             {
                 if (PlayerStats.luna >= 10)
                 {
                     PlayerStats.luna -= 10;
-                    NPCz.setHpDown(PlayerStats.getLunaEffect() + PlayerStats.getStarEffect()/2);
+                    nearNPC.setHpDown(PlayerStats.getLunaEffect() + PlayerStats.getStarEffect()/2);
                 }
 
                 card18.numbers--;
@@ -374,9 +372,9 @@ public class newjobManager : MonoBehaviour
         if (card17.isClick)
         {
             card17.isClick = false;
-            if (NPCz != null && NPCz.getmission() == 3)
+            if (nearNPC != null && nearNPC.getmission() == 3)
             {
-                NPCz.setHpDown(PlayerStats.star);
+                nearNPC.setHpDown(PlayerStats.star);
                 PlayerStats.setStar(-10);
                 card17.numbers--;
             }
@@ -385,11 +383,11 @@ public class newjobManager : MonoBehaviour
         if (card21.isClick)
         {
             card21.isClick = false;
-            if (NPCz != null && NPCz.getmission() == 3)
+            if (nearNPC != null && nearNPC.getmission() == 3)
             {
                 card21.numbers--;
                 // The card is used even when the topic misses; a hit adds five seconds.
-                if (NPCz.lookAtTopic(1))
+                if (nearNPC.lookAtTopic(1))
                 {
                     nokoriTime += 5;
                 }
@@ -398,10 +396,10 @@ public class newjobManager : MonoBehaviour
         if (card01.isClick)
         {
             card01.isClick = false;
-            if (NPCz != null && NPCz.getmission() == 3)
+            if (nearNPC != null && nearNPC.getmission() == 3)
             {
                 card01.numbers--;
-                if (NPCz.lookAtTopic(2))
+                if (nearNPC.lookAtTopic(2))
                 {
                     nokoriTime += 5;
                 }
@@ -410,10 +408,10 @@ public class newjobManager : MonoBehaviour
         if (card05.isClick)
         {
             card05.isClick = false;
-            if (NPCz != null && NPCz.getmission() == 3)
+            if (nearNPC != null && nearNPC.getmission() == 3)
             {
                 card05.numbers--;
-                if (NPCz.lookAtTopic(3))
+                if (nearNPC.lookAtTopic(3))
                 {
                     nokoriTime += 5;
                 }

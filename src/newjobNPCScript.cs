@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class newjobNPCScript : MonoBehaviour
 {
-    public float moveSpeed = (float)-0.03;
+    public float moveSpeed = -0.03f;
     public SpriteRenderer frontkami;
     public SpriteRenderer backKami;
     public SpriteRenderer topicIMG;
@@ -19,8 +19,8 @@ public class newjobNPCScript : MonoBehaviour
     public GameObject heartChk;
     public Animator ani;
     public Text tty;
-    int SpcialTopic;
-    float orgZpositon;
+    int SpecialTopic;
+    float orgZposition;
 
     /// <summary>
     /// Rows are outfits picked at random. Columns 0-1 dress the legs and 2-5 the upper body, and
@@ -111,7 +111,7 @@ public class newjobNPCScript : MonoBehaviour
         ani.SetInteger("mission", 1);
         tty.text = string.Empty;
         // Saved so the leaving walk can restore the depth that the seated z of 1 replaced.
-        orgZpositon = ctrlNPC.transform.position.z;
+        orgZposition = ctrlNPC.transform.position.z;
     }
     void customNPC()
     {
@@ -126,23 +126,23 @@ public class newjobNPCScript : MonoBehaviour
           "NPC髪6",
           "NPC髪7"
         };
-        int optipon;
+        int option;
         try
         {
             //とりあえずトピックを一つ選ぶ
             topicIMG.gameObject.SetActive(true);
             // Values 0, 4 and 5 show no topic, so about half of customers have none. Card topic
             // values 1-3 can only hit customers who show an icon.
-            SpcialTopic = UnityEngine.Random.Range(0, 6);
-            if (SpcialTopic == 1)
+            SpecialTopic = UnityEngine.Random.Range(0, 6);
+            if (SpecialTopic == 1)
             {
                 topicIMG.sprite = Resources.Load<Sprite>("image/icons/ヘブゴデタロット21");
             }
-            else if (SpcialTopic == 2)
+            else if (SpecialTopic == 2)
             {
                 topicIMG.sprite = Resources.Load<Sprite>("image/icons/ヘブゴデタロット01");
             }
-            else if (SpcialTopic == 3)
+            else if (SpecialTopic == 3)
             {
                 topicIMG.sprite = Resources.Load<Sprite>("image/icons/ヘブゴデタロット05");
             }
@@ -152,13 +152,12 @@ public class newjobNPCScript : MonoBehaviour
             }
 
             //ランダム髪型を決める
-            optipon = UnityEngine.Random.Range(0, hairs.Length);
+            option = UnityEngine.Random.Range(0, hairs.Length);
 
-            Sprite from_aaa = Resources.Load<Sprite>("image/npcs/" + hairs[optipon]);
-            frontkami.sprite = from_aaa;
+            frontkami.sprite = Resources.Load<Sprite>("image/npcs/" + hairs[option]);
 
             //ランダムで選んだほうが後ろ髪ある
-            if (optipon > 1)
+            if (option > 1)
             {
                 backKami.gameObject.SetActive(false);
             }
@@ -168,20 +167,20 @@ public class newjobNPCScript : MonoBehaviour
             }
 
             //ランダム下半身を決める
-            optipon = UnityEngine.Random.Range(0, 9);
+            option = UnityEngine.Random.Range(0, 9);
 
-            momo1.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[optipon, 0]);
-            sitamomo1.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[optipon, 1]);
-            momo2.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[optipon, 0]);
-            sitamomo2.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[optipon, 1]);
+            momo1.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[option, 0]);
+            sitamomo1.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[option, 1]);
+            momo2.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[option, 0]);
+            sitamomo2.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[option, 1]);
 
             //ランダム上半身を決める
-            optipon = UnityEngine.Random.Range(0, 9);
+            option = UnityEngine.Random.Range(0, 9);
 
-            ude.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[optipon, 2]);
-            sitaude.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[optipon, 3]);
-            sitaudemask.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[optipon, 4]);
-            fuku.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[optipon, 5]);
+            ude.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[option, 2]);
+            sitaude.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[option, 3]);
+            sitaudemask.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[option, 4]);
+            fuku.sprite = Resources.Load<Sprite>("image/npcs/" + clothSetting[option, 5]);
 
         }
         catch
@@ -349,31 +348,30 @@ public class newjobNPCScript : MonoBehaviour
         else if (mission == 5)
         {
             ani.SetInteger("mission", 1);
-            ctrlNPC.transform.position = new Vector3(isuChk.transform.position.x, ctrlNPC.transform.position.y, orgZpositon);
+            ctrlNPC.transform.position = new Vector3(isuChk.transform.position.x, ctrlNPC.transform.position.y, orgZposition);
             mission++;
         }
         else if (mission == 6)
         {
             ctrlNPC.transform.position += new Vector3(moveSpeed, 0f, 0f);
-            float a = -1f;
             // Once the customer is fully left of the view it respawns just past the right edge, at
             // least 2 units right of the seat, and starts walking in again.
-            if (Camera.main.WorldToViewportPoint(ctrlNPC.transform.position).x < a)
+            if (Camera.main.WorldToViewportPoint(ctrlNPC.transform.position).x < -1f)
             {
-                Vector3 b = Camera.main.transform.position;
+                Vector3 spawnPoint = Camera.main.transform.position;
                 // Steps right from the camera in 0.1 units until reaching 1.2 in viewport x, which
                 // is just off screen.
-                while (Camera.main.WorldToViewportPoint(b).x < 1.2f)
+                while (Camera.main.WorldToViewportPoint(spawnPoint).x < 1.2f)
                 {
-                    b = b + new Vector3(0.1f, 0f, 0f);
+                    spawnPoint = spawnPoint + new Vector3(0.1f, 0f, 0f);
                 }
-                if (b.x < isuChk.transform.position.x + 2)
+                if (spawnPoint.x < isuChk.transform.position.x + 2)
                 {
-                    ctrlNPC.transform.position = new Vector3(isuChk.transform.position.x + 2, ctrlNPC.transform.position.y, orgZpositon);
+                    ctrlNPC.transform.position = new Vector3(isuChk.transform.position.x + 2, ctrlNPC.transform.position.y, orgZposition);
                 }
                 else
                 {
-                    ctrlNPC.transform.position = new Vector3(b.x, ctrlNPC.transform.position.y, orgZpositon);
+                    ctrlNPC.transform.position = new Vector3(spawnPoint.x, ctrlNPC.transform.position.y, orgZposition);
                 }
                 hps = 100;
                 tty.text = string.Empty;
@@ -409,7 +407,7 @@ public class newjobNPCScript : MonoBehaviour
     {
         isTalked = true;
         Instantiate(HeartPref, heartChk.transform.position, new Quaternion(0f, 0f, 0f, 0f));
-        if (SpcialTopic == values)
+        if (SpecialTopic == values)
         {
             // A matching topic leaves 1 hp, so the next drain tick in mission 3 ends the visit.
             hps = 1;

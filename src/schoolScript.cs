@@ -14,13 +14,13 @@ public class schoolScript : MonoBehaviour
     void Start()
     {
         // Range(0, 3) returns 0, 1 or 2, and only the exam that is picked is kept.
-        int aptr = Random.Range(0, 3);
-        if (aptr == 0)
+        int pickedTest = Random.Range(0, 3);
+        if (pickedTest == 0)
         {
             Destroy(testA);
             Destroy(testB);
         }
-        else if (aptr == 1)
+        else if (pickedTest == 1)
         {
             Destroy(testC);
             Destroy(testB);
