@@ -7,7 +7,7 @@ using UnityEngine;
 public class MyUIHoverListener : MonoBehaviour
 {
     public bool isUIOverride { get; private set; }
-    List<GameObject> lg = new List<GameObject>();
+    List<GameObject> panels = new List<GameObject>();
 
     void Start()
     {
@@ -22,7 +22,7 @@ public class MyUIHoverListener : MonoBehaviour
             {
                 if (transform.GetChild(i).name == name)
                 {
-                    lg.Add(transform.GetChild(i).gameObject);
+                    panels.Add(transform.GetChild(i).gameObject);
                 }
             }
         }
@@ -33,7 +33,7 @@ public class MyUIHoverListener : MonoBehaviour
         // Recomputed each frame from the panels' own active state, so the flag needs no open/close
         // calls.
         isUIOverride = false;
-        foreach (GameObject g in lg)
+        foreach (GameObject g in panels)
         {
             if (g.activeSelf)
             {

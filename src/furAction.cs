@@ -6,9 +6,9 @@ public class furAction : MonoBehaviour {
 	void Start () {
         // Snaps only the vertical position to VectorY and keeps the x and z set where the object
         // was spawned.
-        Vector3 aa = this.transform.position;
-        aa.y = VectorY;
-        this.transform.position = aa;
+        Vector3 position = this.transform.position;
+        position.y = VectorY;
+        this.transform.position = position;
     }
 	
 	// Update is called once per frame

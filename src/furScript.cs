@@ -8,9 +8,9 @@ public class furScript : MonoBehaviour {
     void Start () {
         int counts = 0;
         // counts is the index into furnitureSet, which furItems uses as ItemId.
-        foreach(furnitureItems ix in memo.furnitureSet)
+        foreach(furnitureItems item in memo.furnitureSet)
         {
-            addItems(ix, counts);
+            addItems(item, counts);
             counts++;
         }
     }
@@ -48,7 +48,7 @@ public class furScript : MonoBehaviour {
             {
                 try
                 {
-                    GameObject item = (GameObject)Resources.Load<GameObject>("object/furniture/" + i.objectname);
+                    GameObject item = Resources.Load<GameObject>("object/furniture/" + i.objectname);
                     Instantiate(item, new Vector3(i.myx, 0, 0), new Quaternion(0f, 0f, 0f, 0f));
                 }
                 catch { }
@@ -59,8 +59,8 @@ public class furScript : MonoBehaviour {
         try
 
         {
-            GameObject itm = (GameObject)Resources.Load<GameObject>("object/furniture/" + item.objectname);
-            GameObject myButton = (GameObject)Instantiate(pref, transform);
+            GameObject furniturePrefab = Resources.Load<GameObject>("object/furniture/" + item.objectname);
+            GameObject myButton = Instantiate(pref, transform);
             myButton.GetComponent<furItems>().ItemId = counts;
             myButton.GetComponent<Button>().onClick.AddListener(() =>
             {
@@ -78,7 +78,7 @@ public class furScript : MonoBehaviour {
                         item.isset = true;
                         // myx keeps only x, so the rebuilt room puts furniture at y and z of 0.
                         item.myx = Cocoa.transform.position.x;
-                        Instantiate(itm, Cocoa.transform.position, new Quaternion(0f, 0f, 0f, 0f));
+                        Instantiate(furniturePrefab, Cocoa.transform.position, new Quaternion(0f, 0f, 0f, 0f));
                     }
                     else
                     {
@@ -110,7 +110,7 @@ public class furScript : MonoBehaviour {
                 }
             });
             myButton.GetComponentInChildren<Text>().text = "家具\n" + counts;
-            myButton.GetComponent<Image>().sprite = itm.GetComponent<SpriteRenderer>().sprite;
+            myButton.GetComponent<Image>().sprite = furniturePrefab.GetComponent<SpriteRenderer>().sprite;
         }
         catch { }
     }

@@ -40,8 +40,7 @@ public class inviteAct : MonoBehaviour,IPointerClickHandler {
         }
         try
         {
-            var audio = GameObject.Find("selectAudio").GetComponent<AudioSource>();
-            audio.Play();
+            GameObject.Find("selectAudio").GetComponent<AudioSource>().Play();
         }
         catch
         {

@@ -10,8 +10,8 @@ public class map : MonoBehaviour
     public GameObject zoomInMask;
     public GameObject carmeraOBJ;
     private MyUIHoverListener uiListener;
-    Vector3 firstpoint;
-    Vector3 secondpoint;
+    Vector3 dragStartPointer;
+    Vector3 dragStartCamera;
 
 
     // Start is called before the first frame update
@@ -32,8 +32,8 @@ public class map : MonoBehaviour
         {
             // The drag start stores the camera and pointer positions; the pan is always measured
             // from this start, not frame by frame.
-            secondpoint = carmeraOBJ.transform.position;
-            firstpoint = Input.mousePosition;
+            dragStartCamera = carmeraOBJ.transform.position;
+            dragStartPointer = Input.mousePosition;
         }
         if (Input.GetMouseButton(0))
         {
@@ -46,7 +46,7 @@ public class map : MonoBehaviour
 
             // Moving the pointer 100 pixels right moves the camera 2 units left, so the map
             // follows the finger.
-            carmeraOBJ.transform.position = secondpoint + new Vector3((Input.mousePosition.x - firstpoint.x) * -0.02f, 0, 0);
+            carmeraOBJ.transform.position = dragStartCamera + new Vector3((Input.mousePosition.x - dragStartPointer.x) * -0.02f, 0, 0);
             if (carmeraOBJ.transform.position.x > 23f)
             {
                 // Clamping also resets y to 0 and z to -10.

@@ -188,9 +188,9 @@ public class mapButton : MonoBehaviour {
 
     private void floatMsgCreator(string msg) {
         try {
-            var temp = Resources.Load<GameObject>("object/floatText") as GameObject;
-            temp.GetComponent<floatTextScripts>().setText(msg);
-            Instantiate( temp, new Vector3(0,0,0), new Quaternion() );
+            var floatTextPref = Resources.Load<GameObject>("object/floatText");
+            floatTextPref.GetComponent<floatTextScripts>().setText(msg);
+            Instantiate( floatTextPref, new Vector3(0,0,0), new Quaternion() );
         } catch {}
     }
 }

@@ -105,9 +105,8 @@ public class playerComtrol : MonoBehaviour {
         if (direction.x != 0)
         {
             ar.SetInteger("actionSwitch", 1);
-            float moveDirMe = direction.x * moveSpeed;
             // Only the sign of the stick's x is used; speed is always moveSpeed in that direction.
-            if (moveDirMe > 0)
+            if (direction.x * moveSpeed > 0)
             {
                 cocoa.GetComponent<Rigidbody2D>().velocity = new Vector3(moveSpeed, 0f, 0f);
                 if (cocoa.transform.localScale.x > 0f)

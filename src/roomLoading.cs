@@ -86,7 +86,7 @@ public class roomLoading : MonoBehaviour {
                 {
                     try
                     {
-                        GameObject instance = (GameObject)Resources.Load<GameObject>("object/furniture/" + item.objectname);
+                        GameObject instance = Resources.Load<GameObject>("object/furniture/" + item.objectname);
                         // Furniture spawns at its saved x with y and z at 0; a missing prefab is
                         // skipped by the catch.
                         Instantiate(instance, new Vector3(item.myx, 0, 0), new Quaternion(0f, 0f, 0f, 0f));

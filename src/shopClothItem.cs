@@ -38,8 +38,8 @@ public class ShopClothItem : MonoBehaviour, IPointerClickHandler
         {
             if (isFurtune && objectname != string.Empty)
             {
-                GameObject lobj = Resources.Load<GameObject>("object/furniture/" + objectname);
-                img.sprite = lobj.GetComponent<SpriteRenderer>().sprite;
+                GameObject furniturePrefab = Resources.Load<GameObject>("object/furniture/" + objectname);
+                img.sprite = furniturePrefab.GetComponent<SpriteRenderer>().sprite;
                 tty.text = "タイプ：家具\nCost : " + cost + " Golds";
             }
             else if (isShose && asi != string.Empty)
