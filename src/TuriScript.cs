@@ -39,33 +39,33 @@ public class TuriScript : MonoBehaviour {
         // it is removed after use.
         List<float> chkbase = new List<float> { 0, 6, 12, 18, 24, 30, 36, 42, 48, 54, 60 };
         while (chkbase.Count > 6) {
-            int getInt = UnityEngine.Random.Range(0, chkbase.Count);
-            GameObject obj = Instantiate(fishPref, new Vector3(chkbase[getInt], -6.45f, -1f), new Quaternion(0, 0, 0, 0));
+            int slotIndex = UnityEngine.Random.Range(0, chkbase.Count);
+            GameObject obj = Instantiate(fishPref, new Vector3(chkbase[slotIndex], -6.45f, -1f), new Quaternion(0, 0, 0, 0));
             // Fish level runs from 1 to player level + 9, since the upper bound of the int Range
             // is exclusive.
-            int randTmp = UnityEngine.Random.Range(1, PlayerStats.getLevel() +10);
+            int fishLevel = UnityEngine.Random.Range(1, PlayerStats.getLevel() +10);
             try {
                 switch (UnityEngine.Random.Range(0, 3)) {
                     case 0:
                         // Last argument is half the level with integer division, so a level 1 fish
                         // passes 0 and level 7 passes 3.
-                        obj.GetComponent<fishScript>().setGoldExpKizuna(randTmp * 10, 0, 0, randTmp / 2);
-                        obj.GetComponent<fishScript>().setMyText("Lv."+ randTmp +" Golds");
+                        obj.GetComponent<fishScript>().setGoldExpKizuna(fishLevel * 10, 0, 0, fishLevel / 2);
+                        obj.GetComponent<fishScript>().setMyText("Lv."+ fishLevel +" Golds");
                         break;
                     case 1:
-                        obj.GetComponent<fishScript>().setGoldExpKizuna(0, randTmp * 50, 0, randTmp / 2);
-                        obj.GetComponent<fishScript>().setMyText("Lv." + randTmp + " Exp");
+                        obj.GetComponent<fishScript>().setGoldExpKizuna(0, fishLevel * 50, 0, fishLevel / 2);
+                        obj.GetComponent<fishScript>().setMyText("Lv." + fishLevel + " Exp");
                         break;
                     default:
-                        obj.GetComponent<fishScript>().setGoldExpKizuna(0, 0, randTmp, randTmp / 2);
-                        obj.GetComponent<fishScript>().setMyText("Lv." + randTmp + " Skill Point");
+                        obj.GetComponent<fishScript>().setGoldExpKizuna(0, 0, fishLevel, fishLevel / 2);
+                        obj.GetComponent<fishScript>().setMyText("Lv." + fishLevel + " Skill Point");
                         break;
                 }
             } catch {
 
             }
             
-            chkbase.RemoveAt(getInt);
+            chkbase.RemoveAt(slotIndex);
         }
     }
 

@@ -49,10 +49,10 @@ public class amiScript : MonoBehaviour {
 
   private void floatMsgCreator(string msg){
     try{
-      GameObject name = Resources.Load<GameObject>("object/floatText");
-      name.GetComponent<floatTextScripts>().setText(msg);
+      GameObject floatTextPref = Resources.Load<GameObject>("object/floatText");
+      floatTextPref.GetComponent<floatTextScripts>().setText(msg);
       // The text is set on the loaded prefab itself, before Instantiate copies it.
-      Instantiate(name, new Vector3(0f,0f,0f), default(Quaternion));
+      Instantiate(floatTextPref, new Vector3(0f,0f,0f), default(Quaternion));
     }catch{}
   }
 }

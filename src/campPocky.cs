@@ -109,11 +109,11 @@ public class campPocky : MonoBehaviour {
     private void floatMsgCreator(string msg) {
         try
         {
-            GameObject parent = Resources.Load<GameObject>("object/floatText");
+            GameObject floatTextPref = Resources.Load<GameObject>("object/floatText");
             // The text is set on the loaded prefab before cloning so the new instance carries the
             // message.
-            parent.GetComponent<floatTextScripts>().setText(msg);
-            Instantiate(parent, new Vector3(0f, 0f, 0f), new Quaternion());
+            floatTextPref.GetComponent<floatTextScripts>().setText(msg);
+            Instantiate(floatTextPref, new Vector3(0f, 0f, 0f), new Quaternion());
         }
         catch { }
     }

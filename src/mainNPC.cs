@@ -30,8 +30,8 @@ public class mainNPC : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        var playerPos = GameObject.Find("[Player]cocoa").transform.position.x;
-        if(playerPos > tagnpc.transform.position.x)
+        var playerX = GameObject.Find("[Player]cocoa").transform.position.x;
+        if(playerX > tagnpc.transform.position.x)
         {
             tagnpc.transform.localScale = new Vector3(nowScale.x * -1, nowScale.y, nowScale.z);
         }
@@ -46,8 +46,7 @@ public class mainNPC : MonoBehaviour {
         if (uiListener.isUIOverride) return;
         try
         {
-            var audio = GameObject.Find("selectAudio").GetComponent<AudioSource>();
-            audio.Play();
+            GameObject.Find("selectAudio").GetComponent<AudioSource>().Play();
         }
         catch
         {
@@ -60,12 +59,12 @@ public class mainNPC : MonoBehaviour {
             return;
         }
         int charlvl = PlayerStats.getLevel();
-        int slSpGain = PlayerStats.getSolarEffect();
-        int nlSpGain = PlayerStats.getLunaEffect();
-        int sjSpGain = PlayerStats.getStarEffect();
+        int solarEffect = PlayerStats.getSolarEffect();
+        int lunaEffect = PlayerStats.getLunaEffect();
+        int starEffect = PlayerStats.getStarEffect();
         // Example: solar 20, luna 10, star 30, level 5, communiSkill 2 gives 65/10 + 5 + 4 = 15
         // with integer division.
-        int spGain = (slSpGain + nlSpGain + sjSpGain + charlvl) / 10 + 5 + PlayerStats.communiSkill * 2;
+        int spGain = (solarEffect + lunaEffect + starEffect + charlvl) / 10 + 5 + PlayerStats.communiSkill * 2;
 
         bool heartClickAct = false;
         if (whoAmI == "Chino")
@@ -86,13 +85,13 @@ public class mainNPC : MonoBehaviour {
         }
         else if (whoAmI == "Chiya")
         {
-            if (PlayerStats.sora >= (slSpGain + charlvl) / 2 + (10-PlayerStats.communiSkill))
+            if (PlayerStats.sora >= (solarEffect + charlvl) / 2 + (10-PlayerStats.communiSkill))
             {
                 // Point cost drops as communiSkill rises; with solar 20, level 5 and communiSkill
                 // 2 it is 25/2 + 8 = 20.
-                PlayerStats.setSolar(-1 * ((slSpGain + charlvl) / 2 + (10-PlayerStats.communiSkill)));
+                PlayerStats.setSolar(-1 * ((solarEffect + charlvl) / 2 + (10-PlayerStats.communiSkill)));
                 heartClickAct = true;
-                floatMsgCreator("H:10, Solar:" + ((slSpGain + charlvl) / 2 + (10-PlayerStats.communiSkill)) + "\n -> Sp:" + spGain + ", R+1");
+                floatMsgCreator("H:10, Solar:" + ((solarEffect + charlvl) / 2 + (10-PlayerStats.communiSkill)) + "\n -> Sp:" + spGain + ", R+1");
             }
             else
             {
@@ -101,11 +100,11 @@ public class mainNPC : MonoBehaviour {
         }
         else if (whoAmI == "Lisa")
         {
-            if (PlayerStats.star >= (sjSpGain + charlvl) / 2 + (10-PlayerStats.communiSkill))
+            if (PlayerStats.star >= (starEffect + charlvl) / 2 + (10-PlayerStats.communiSkill))
             {
-                PlayerStats.setStar(-1 * ((sjSpGain + charlvl) / 2 + (10-PlayerStats.communiSkill)));
+                PlayerStats.setStar(-1 * ((starEffect + charlvl) / 2 + (10-PlayerStats.communiSkill)));
                 heartClickAct = true;
-                floatMsgCreator("H:10, Star:" + ((sjSpGain + charlvl) / 2 +(10-PlayerStats.communiSkill)) + "\n -> Sp:" + spGain + ", R+1");
+                floatMsgCreator("H:10, Star:" + ((starEffect + charlvl) / 2 +(10-PlayerStats.communiSkill)) + "\n -> Sp:" + spGain + ", R+1");
             }
             else
             {
@@ -114,11 +113,11 @@ public class mainNPC : MonoBehaviour {
         }
         else if (whoAmI == "Syaro")
         {
-            if (PlayerStats.luna >= (nlSpGain + charlvl) / 2 + (10-PlayerStats.communiSkill))
+            if (PlayerStats.luna >= (lunaEffect + charlvl) / 2 + (10-PlayerStats.communiSkill))
             {
-                PlayerStats.setLuna(-1 * ((nlSpGain + charlvl) / 2 + (10-PlayerStats.communiSkill)));
+                PlayerStats.setLuna(-1 * ((lunaEffect + charlvl) / 2 + (10-PlayerStats.communiSkill)));
                 heartClickAct = true;
-                floatMsgCreator("H:10, Luna:" + ((nlSpGain + charlvl) / 2 + (10-PlayerStats.communiSkill)) + "\n -> Sp:" + spGain + ", R+1");
+                floatMsgCreator("H:10, Luna:" + ((lunaEffect + charlvl) / 2 + (10-PlayerStats.communiSkill)) + "\n -> Sp:" + spGain + ", R+1");
             }
             else
             {

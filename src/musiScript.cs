@@ -64,17 +64,17 @@ public class musiScript : MonoBehaviour
         };
 
         
-        List<int> CaveCube = new List<int> { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15 };
+        List<int> catchCells = new List<int> { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15 };
 
         // Removes random indices until 5 remain, giving 5 distinct catch cells among the 16.
-        while (CaveCube.Count > 5)
+        while (catchCells.Count > 5)
         {
-            CaveCube.RemoveAt(UnityEngine.Random.Range(0, CaveCube.Count));
+            catchCells.RemoveAt(UnityEngine.Random.Range(0, catchCells.Count));
         }
 
         int[,] gameGrid = new int[4, 4];
 
-        foreach (int i in CaveCube)
+        foreach (int i in catchCells)
         {
             // Cell index i maps row-major: 6 becomes row 1, column 2.
             gameGrid[i / 4, i % 4] = 1;
@@ -95,7 +95,7 @@ public class musiScript : MonoBehaviour
                 findname = "b" + yIdx.ToString() + xIdx.ToString();
 
                 int chkNumber = UnityEngine.Random.Range(0, gameCards.Count);
-                string slsCount = gameCards[chkNumber];
+                string terrain = gameCards[chkNumber];
                 gameCards.RemoveAt(chkNumber);
                 if (gameGrid[yIdx, xIdx] == 1)
                 {
@@ -106,36 +106,36 @@ public class musiScript : MonoBehaviour
                 {
                     // Counts only the four orthogonal neighbours that hold a catch, so a number
                     // tile shows 0 to 4.
-                    int num = 0;
+                    int adjacentCatches = 0;
                     if (yIdx > 0 && gameGrid[yIdx - 1, xIdx] == 1)
                     {
-                        num++;
+                        adjacentCatches++;
                     }
                     if (xIdx > 0 && gameGrid[yIdx, xIdx - 1] == 1)
                     {
-                        num++;
+                        adjacentCatches++;
                     }
                     if (yIdx < 3 && gameGrid[yIdx + 1, xIdx] == 1)
                     {
-                        num++;
+                        adjacentCatches++;
                     }
                     if (xIdx < 3 && gameGrid[yIdx, xIdx + 1] == 1)
                     {
-                        num++;
+                        adjacentCatches++;
                     }
-                    myContent = num.ToString();
+                    myContent = adjacentCatches.ToString();
                 }
 
                 try
                 {
-                    if (slsCount == "A") { GameObject.Find(findname).GetComponentInChildren<Image>().sprite = spKusa; }
-                    else if (slsCount == "X") { GameObject.Find(findname).GetComponentInChildren<Image>().sprite = spHana; }
-                    else if (slsCount == "V") { GameObject.Find(findname).GetComponentInChildren<Image>().sprite = spTree; }
-                    else if (slsCount == "B") { GameObject.Find(findname).GetComponentInChildren<Image>().sprite = spMori; }
-                    else if (slsCount == "C") { GameObject.Find(findname).GetComponentInChildren<Image>().sprite = spIke; }
+                    if (terrain == "A") { GameObject.Find(findname).GetComponentInChildren<Image>().sprite = spKusa; }
+                    else if (terrain == "X") { GameObject.Find(findname).GetComponentInChildren<Image>().sprite = spHana; }
+                    else if (terrain == "V") { GameObject.Find(findname).GetComponentInChildren<Image>().sprite = spTree; }
+                    else if (terrain == "B") { GameObject.Find(findname).GetComponentInChildren<Image>().sprite = spMori; }
+                    else if (terrain == "C") { GameObject.Find(findname).GetComponentInChildren<Image>().sprite = spIke; }
 
                     GameObject.Find(findname).GetComponentInChildren<UnityEngine.UI.Text>().text = string.Empty;
-                    // Each listener captures its own hp, slsCount, myContent and findname, so
+                    // Each listener captures its own hp, terrain, myContent and findname, so
                     // per-tile state lives in the closure; this relies on these locals being
                     // declared inside the loop body.
                     GameObject.Find(findname).GetComponent<Button>().onClick.AddListener(() =>
@@ -157,16 +157,16 @@ public class musiScript : MonoBehaviour
                         try { GameObject.Find("selectAudio").GetComponent<AudioSource>().Play(); } catch { }
 
 
-                        string masgss = string.Empty + hp + " -> ";
+                        string hpMsg = string.Empty + hp + " -> ";
 
                         // C and X tiles use the solar stat, V and B the luna stat, and the rest
                         // (A) the star stat.
-                        if (slsCount == "C"||slsCount=="X") {
+                        if (terrain == "C"||terrain=="X") {
 
                             //火
                             hp -= PlayerStats.getSolarEffect()+ bonusHit;
                         }
-                        else if (slsCount == "V" || slsCount == "B")
+                        else if (terrain == "V" || terrain == "B")
                         {
                             //水
                             hp -= PlayerStats.getLunaEffect() + bonusHit;
@@ -266,9 +266,9 @@ public class musiScript : MonoBehaviour
                         {
                             // Shows the old and new hp, such as "20 -> 11", while the tile is
                             // still closed.
-                            masgss += hp + string.Empty;
+                            hpMsg += hp + string.Empty;
 
-                            floatMsgCreator(masgss);
+                            floatMsgCreator(hpMsg);
                         }
                     });
                 }

@@ -48,16 +48,16 @@ public class npcsScript : MonoBehaviour
 
         // Every child sprite takes orderInLayer except the arrow, which is forced to 100 so it
         // draws above the NPC.
-        SpriteRenderer[] aa = this.GetComponentsInChildren<SpriteRenderer>();
-        foreach (SpriteRenderer A in aa)
+        SpriteRenderer[] renderers = this.GetComponentsInChildren<SpriteRenderer>();
+        foreach (SpriteRenderer sr in renderers)
         {
-            if (A.name == "やじるしH")
+            if (sr.name == "やじるしH")
             {
-                A.sortingOrder = 100;
+                sr.sortingOrder = 100;
             }
             else
             {
-                A.sortingOrder = orderInLayer;
+                sr.sortingOrder = orderInLayer;
             }
         }
 
@@ -66,12 +66,11 @@ public class npcsScript : MonoBehaviour
         {
             
             string[] randomlist = {"NPC髪", "NPC髪2" ,"NPC髪3", "NPC髪4" ,"NPC髪5","NPC髪6", "NPC髪7" };
-            int apti = UnityEngine.Random.Range(0,randomlist.Length);
-            Sprite imgs = Resources.Load<Sprite>("image/npcs/" + randomlist[apti]);
-            frontkami.sprite = imgs;
+            int hairIndex = UnityEngine.Random.Range(0,randomlist.Length);
+            frontkami.sprite = Resources.Load<Sprite>("image/npcs/" + randomlist[hairIndex]);
             // Only the first two hair sprites (index 0 and 1) have a matching back piece; the
             // other five hide it.
-            if (apti >1)
+            if (hairIndex >1)
             {
                 backKami.gameObject.SetActive(false);
             }
@@ -85,13 +84,11 @@ public class npcsScript : MonoBehaviour
             }
             if (SLS == 1)
             {
-                Sprite img2 = Resources.Load<Sprite>("image/items/やじるしS");
-                Yajirusi.sprite = img2;                
+                Yajirusi.sprite = Resources.Load<Sprite>("image/items/やじるしS");                
             }
             else if (SLS == 2)
             {
-                Sprite img2 = Resources.Load<Sprite>("image/items/やじるしL");
-                Yajirusi.sprite = img2;
+                Yajirusi.sprite = Resources.Load<Sprite>("image/items/やじるしL");
             }
         }
         catch
@@ -106,7 +103,7 @@ public class npcsScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        touchCheck2();
+        touchCheck();
         // Anything beyond the walkway bounds of -80 to 30 on x is removed, so NPCs never pile up
         // off screen.
         if (this.transform.position.x > 30f || this.transform.position.x < -80f)
@@ -221,7 +218,7 @@ public class npcsScript : MonoBehaviour
     /// Handles taps. It ignores touches over UI and touches during the 1 s cooldown, and reads only
     /// the most recent touch.
     /// </summary>
-    void touchCheck2()
+    void touchCheck()
     {
         if (uiListener.isUIOverride)
         {
@@ -237,12 +234,12 @@ public class npcsScript : MonoBehaviour
         {
             //クリック判定やで
             Vector2 worldPoint = Camera.main.ScreenToWorldPoint(Input.GetTouch(Input.touchCount - 1).position);
-            Vector2 cubeScreenPoint = (Vector2)this.transform.position;
-            cubeScreenPoint -= worldPoint;
+            Vector2 offset = this.transform.position;
+            offset -= worldPoint;
 
             // The hit box is 2 units wide and 4 tall, centred on the NPC's position.
-            if (Mathf.Abs(cubeScreenPoint.x) < 1f
-                && Mathf.Abs(cubeScreenPoint.y) < 2f
+            if (Mathf.Abs(offset.x) < 1f
+                && Mathf.Abs(offset.y) < 2f
                 )
             {
                 // The cooldown starts before the heart check, so a tap refused for lack of hearts

@@ -47,7 +47,7 @@ public class pockyClick : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        touchCheck2();
+        touchCheck();
 
         if (mission == 0)
         {
@@ -65,9 +65,9 @@ public class pockyClick : MonoBehaviour
                     pointType = UnityEngine.Random.Range(0, 4);
                 }
                 else { 
-                    int anb = UnityEngine.Random.Range(0, pockyList.Count);
-                    pointType = pockyList[anb];
-                    pockyList.RemoveAt(anb);
+                    int drawIndex = UnityEngine.Random.Range(0, pockyList.Count);
+                    pointType = pockyList[drawIndex];
+                    pockyList.RemoveAt(drawIndex);
                 }
                 setImg();
                 transform.position = new Vector3(transform.position.x, -20f, transform.position.z);
@@ -99,7 +99,7 @@ public class pockyClick : MonoBehaviour
             tagimg.sprite = syaros;
         }
     }
-	void touchCheck2()
+	void touchCheck()
     {
         // Only one tap counts per launch. isClick is cleared on relaunch.
         if (isClick) return;
@@ -108,7 +108,7 @@ public class pockyClick : MonoBehaviour
         {
             // Uses the newest touch. A hit is within 1 world unit of the piece's centre.
             Vector2 tapWalPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(Input.touchCount - 1).position);
-            Vector2 thisWalPos = (Vector2)transform.position;
+            Vector2 thisWalPos = transform.position;
             thisWalPos -= tapWalPos;
             if (thisWalPos.magnitude < 1f)
             {

@@ -18,7 +18,7 @@ public class rabbitScript : MonoBehaviour
     bool isChk = false;
     Vector3 nowScale;
     int mission = 0;
-    int num = 0;
+    int walkLegs = 0;
     float delayTime = 0f;
 
 
@@ -36,7 +36,7 @@ public class rabbitScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        touchCheck2();
+        touchCheck();
 
 
         if (delayTime < Time.time && delayTime != 0)
@@ -74,10 +74,10 @@ public class rabbitScript : MonoBehaviour
             mission = 0;
             // After three walk legs the direction flips, so the rabbit paces back and forth over a
             // fixed stretch.
-            num++;
-            if (num > 2)
+            walkLegs++;
+            if (walkLegs > 2)
             {
-                num = 0;
+                walkLegs = 0;
                 moveSpeed *= -1f;
             }
         }
@@ -87,7 +87,7 @@ public class rabbitScript : MonoBehaviour
 
 
 
-    void touchCheck2()
+    void touchCheck()
     {
         if(uiListener.isUIOverride)
         {
@@ -103,11 +103,11 @@ public class rabbitScript : MonoBehaviour
         {
             //クリック判定やで
             Vector2 worldPoint = Camera.main.ScreenToWorldPoint(Input.GetTouch(Input.touchCount - 1).position);
-            Vector2 cubeScreenPoint = (Vector2)this.transform.position;
-            cubeScreenPoint -= worldPoint;
+            Vector2 offset = this.transform.position;
+            offset -= worldPoint;
 
             // The tap radius is 1 unit, using a circle rather than the NPC's box.
-            if (cubeScreenPoint.magnitude < 1f)
+            if (offset.magnitude < 1f)
             {
                 doClickAction();
             }
@@ -164,9 +164,9 @@ public class rabbitScript : MonoBehaviour
     {
         try
         {
-            GameObject pref = Resources.Load<GameObject>("object/floatText");
-            pref.GetComponent<floatTextScripts>().setText(msg);
-            Instantiate(pref, new Vector3(0f, 0f, 0f), new Quaternion());
+            GameObject floatTextPref = Resources.Load<GameObject>("object/floatText");
+            floatTextPref.GetComponent<floatTextScripts>().setText(msg);
+            Instantiate(floatTextPref, new Vector3(0f, 0f, 0f), new Quaternion());
         }
         catch
         {

@@ -47,23 +47,23 @@ public class randomNPC : MonoBehaviour
             if (randomlist.Count > 0)
             {
 
-                int apt = (int)randomlist[Random.Range(0, randomlist.Count)];
+                int choice = randomlist[Random.Range(0, randomlist.Count)];
 
                 // A stored non-negative choice always overrides the fresh roll. A stored 4 shows
                 // nothing when home is 4.
                 if (PlayerStats.myrandomNPC >= 0)
                 {
-                    apt = PlayerStats.myrandomNPC;
+                    choice = PlayerStats.myrandomNPC;
 
                 }
                 else
                 {
-                    PlayerStats.myrandomNPC = apt;
+                    PlayerStats.myrandomNPC = choice;
                 }
 
 
 
-                switch (apt)
+                switch (choice)
                 {
                     case 1:
                         npc1.SetActive(true);

@@ -69,10 +69,10 @@ public class shisutoScript : MonoBehaviour
         
         // The heart cost falls by 5 for each knowledgePuzzle point and is capped at -5. Example:
         // knowledgePuzzle 3 gives 15 - 50 = -35.
-        int apt = (PlayerStats.knowledgePuzzle * 5) - 50;
-        if (apt > -5)
+        int heartChange = (PlayerStats.knowledgePuzzle * 5) - 50;
+        if (heartChange > -5)
         {
-            apt = -5;
+            heartChange = -5;
         }
 
         // While witch quest 3 is active and unfinished, the knowledge check and the heart check
@@ -102,7 +102,7 @@ public class shisutoScript : MonoBehaviour
             }
 
 
-            if (-1 * apt > PlayerStats.heart)
+            if (-1 * heartChange > PlayerStats.heart)
             {
                 Instantiate(heartBreakPref, this.transform.position, new Quaternion(0f, 0f, 0f, 0));
                 floatMsgCreator("ハート不足");
@@ -126,30 +126,30 @@ public class shisutoScript : MonoBehaviour
 
         bool isExists = false;
 
-        int cnter = 0;
+        int index = 0;
 
         
 
-        // cnter ends at the index of the match. PuzzleChk holds ids that are positive while still
+        // index ends at the match's position. PuzzleChk holds ids that are positive while still
         // unfound.
-        foreach (int apti in PlayerStats.PuzzleChk)
+        foreach (int puzzleId in PlayerStats.PuzzleChk)
         {
-            if (this.ids == apti)
+            if (this.ids == puzzleId)
             {
                 isExists = true;
                 break;
             }
-            cnter++;
+            index++;
         }
 
         if (isExists)
         {
             //ハートを消費
-            PlayerStats.setHeart(apt);
+            PlayerStats.setHeart(heartChange);
 
             // Negating the entry marks the tag found. A found id no longer matches ids, so a
             // second tap counts as a miss.
-            PlayerStats.PuzzleChk[cnter] = PlayerStats.PuzzleChk[cnter] * -1;
+            PlayerStats.PuzzleChk[index] = PlayerStats.PuzzleChk[index] * -1;
 
             PlayerStats.ChiyaTmp += 1;
             PlayerStats.SyaroTmp += 1;
@@ -162,11 +162,11 @@ public class shisutoScript : MonoBehaviour
             Instantiate(heartPref, this.transform.position, new Quaternion(0f, 0f, 0f, 0));
 
             bool isComp = true;
-            foreach (int apt2 in PlayerStats.PuzzleChk)
+            foreach (int puzzleId in PlayerStats.PuzzleChk)
             {
 
                 // The set is complete when no positive ids remain.
-                if (apt2 > 0)
+                if (puzzleId > 0)
                 {
                     isComp = false;
                 }

@@ -57,7 +57,7 @@ public class toPockyGame : MonoBehaviour
         try {
             // The return point uses this object's x and the player's current y. If "[Player]cocoa"
             // is missing, the catch skips the transition entirely.
-            PlayerStats.backIchi = nowichi + new Vector3(0,GameObject.Find("[Player]cocoa").transform.position.y,0);;
+            PlayerStats.backIchi = nowichi + new Vector3(0,GameObject.Find("[Player]cocoa").transform.position.y,0);
             
             PlayerStats.nowMapName = SceneManager.GetActiveScene().name;
             // valueSt tells the minigame which character to use.
