@@ -134,9 +134,9 @@ public class TuriScript : MonoBehaviour {
             // The camera follows the line only on the positive side, so it never pans left of the
             // start.
             if (0 < shootBox.transform.position.x) {
-                Vector3 tmp = myCamera.transform.position;
-                tmp.x = shootBox.transform.position.x;
-                myCamera.transform.position = tmp;
+                Vector3 cameraPosition = myCamera.transform.position;
+                cameraPosition.x = shootBox.transform.position.x;
+                myCamera.transform.position = cameraPosition;
             }
             // A vertical velocity of exactly zero is taken as the line having landed.
             if (shootBox.GetComponent<Rigidbody2D>().velocity.y == 0) {
@@ -150,9 +150,9 @@ public class TuriScript : MonoBehaviour {
                 CocoaAction.SetInteger("mission", 0);
             }
             if (0 < shootBox.transform.position.x) {
-                Vector3 tmp = myCamera.transform.position;
-                tmp.x = shootBox.transform.position.x;
-                myCamera.transform.position = tmp;
+                Vector3 cameraPosition = myCamera.transform.position;
+                cameraPosition.x = shootBox.transform.position.x;
+                myCamera.transform.position = cameraPosition;
             }
             // Payout happens once, when the line has been dragged back past x = 0; until then it
             // is pulled left at speed 10.
